@@ -1,0 +1,13 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+    /// <summary>
+    /// Requests the board id string.
+    /// </summary>
+    internal class GetBoardIdCommand : RentatorMotorCommand
+    {
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x01);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+    /// <summary>
+    /// Reads whether the board's 5V output is on.
+    /// </summary>
+    internal class GetExt5VCommand : RentatorMotorCommand // 5V управление
+    {
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x18); // получить состояние 5В на выходе платы
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+    /// <summary>
+    /// Reads the GPIO input/output direction mask.
+    /// </summary>
+    internal class GetGpioModeCommand : RentatorMotorCommand
+    {
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x13);
+        }
+    }
+}

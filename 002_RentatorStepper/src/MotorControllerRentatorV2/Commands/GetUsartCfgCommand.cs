@@ -1,0 +1,14 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+
+    /// <summary>
+    /// Reads the board's serial port settings.
+    /// </summary>
+    internal class GetUsartCfgCommand : RentatorMotorCommand
+    {
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x1d);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+
+    /// <summary>
+    /// Reads the current GPIO pin levels.
+    /// </summary>
+    internal class ReadGpioCommand : RentatorMotorCommand
+    {
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x15);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+    /// <summary>
+    /// Tells the board to save its current settings.
+    /// </summary>
+    internal class SaveConfigCommand : RentatorMotorCommand
+    {
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x07);
+        }
+    }
+}

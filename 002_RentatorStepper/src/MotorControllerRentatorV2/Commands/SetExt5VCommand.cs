@@ -1,0 +1,22 @@
+namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
+{
+    /// <summary>
+    /// Switches the board's 5V output.
+    /// </summary>
+    internal class SetExt5VCommand : RentatorMotorCommand // 5V управление
+    {
+        private readonly bool _onOrOff;
+
+        protected override void SendData(Sm5DcTransport t)
+        {
+            t.SendByte(0x11);
+            // On is sent as 1, off as 0.
+            t.SendByte(_onOrOff ? (byte)1 : (byte)0);
+        }
+
+        public SetExt5VCommand(bool onOrOff)
+        {
+            _onOrOff = onOrOff;
+        }
+    }
+}
