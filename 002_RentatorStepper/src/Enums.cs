@@ -3,11 +3,13 @@ using System;
 namespace Rentator.Stepper
 {
     /// <summary>
-    /// The byte values follow declaration order, so Ready must stay 0.
+    /// The byte values follow declaration order, so Ready must stay 0. Stopped is the UI's name
+    /// for Ready.
     /// </summary>
     public enum MotorState : byte
     {
         Ready = 0,
+        Stopped = Ready,
         Moving,
         ResetRequired,
         NotReady,
@@ -22,11 +24,13 @@ namespace Rentator.Stepper
     }
 
     /// <summary>
-    /// Values 0-3 fit the two-bit reference switch fields packed by SetConfigCommand.
+    /// Values 0-3 fit the two-bit reference switch fields packed by SetConfigCommand. NONE is the
+    /// name the UI and its settings files use for None.
     /// </summary>
     public enum ReferenceSwitch
     {
         None = 0,
+        NONE = None,
         A,
         B,
         C

@@ -50,4 +50,25 @@ namespace Rentator.Stepper.UI
       }
     }
   }
+
+  /// <summary>
+  /// One key/value of a section, written as attributes of a Prm element.
+  /// </summary>
+  public class ExtConfigParam
+  {
+    [XmlAttribute]
+    public string Name { get; set; }
+    [XmlAttribute]
+    public string Value { get; set; }
+
+    public ExtConfigParam()
+    {
+    }
+
+    public ExtConfigParam(string name, string value)
+    {
+      Name = name;
+      Value = value;
+    }
+  }
 }

@@ -1,5 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using Rentator.Stepper;
 using OpenTK;
 using Newtonsoft.Json;
@@ -192,4 +199,183 @@ namespace Rentator.Stepper.UI
     }
   #endregion Stepper Chip defines
   public enum SplineMethod { Linear, Cardinal, FritschButland, FritschCarlson, Steffen, FiniteDifference };
+}
+namespace Rentator.Stepper.UI.Internal
+{
+  /// <summary>
+  /// Flashes an Intel HEX or S19 file into the board's DFU bootloader (ST 0483:DF11) with
+  /// dfu-util.
+  /// </summary>
+  public class FirmwareUpdate
+  {
+    public event FirmwareUpdateProgressEventHandler FirmwareUpdateProgress;
+
+    /// <summary>
+    /// devicePath is the bus-port path of the DFU device, or null for the only one present. A
+    /// failure is reported with Failed set and then thrown.
+    /// </summary>
+    public void UpdateFirmware(string file, string devicePath)
+    {
+      var percentage = 0;
+      try
+      {
+        uint address;
+        var image = ReadImage(file, out address);
+        Report(0, string.Format("{0} bytes at 0x{1:X8}", image.Length, address), false);
+        var bin = Path.GetTempFileName();
+        try
+        {
+          File.WriteAllBytes(bin, image);
+          var args = string.Format("-d 0483:df11 -a 0 -s 0x{0:X8}:leave -D \"{1}\"", address, bin);
+          if (!string.IsNullOrEmpty(devicePath))
+          {
+            args += " -p " + devicePath;
+          }
+          var psi = new ProcessStartInfo("dfu-util", args)
+          {
+            UseShellExecute = false,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true
+          };
+          using (var process = Process.Start(psi))
+          {
+            var errors = process.StandardError.ReadToEndAsync();
+            // dfu-util redraws its progress bar after '\r', e.g. "Download\t[=====    ]  36%".
+            var line = new StringBuilder();
+            int c;
+            while ((c = process.StandardOutput.Read()) >= 0)
+            {
+              if (c != '\r' && c != '\n')
+              {
+                line.Append((char)c);
+                continue;
+              }
+              var match = Regex.Match(line.ToString(), @"^(\w+).*?(\d+)%");
+              if (match.Success)
+              {
+                percentage = Min(100, int.Parse(match.Groups[2].Value));
+                Report(percentage, match.Groups[1].Value, false);
+              }
+              line.Clear();
+            }
+            process.WaitForExit();
+            if (process.ExitCode != 0)
+            {
+              // Its last error line tells why, e.g. "No DFU capable USB device available".
+              var reason = errors.Result.Trim().Split('\n').Last();
+              throw new ApplicationException(string.Format("dfu-util failed ({0}): {1}", process.ExitCode, reason));
+            }
+          }
+        }
+        finally
+        {
+          File.Delete(bin);
+        }
+        Report(100, "Done", false);
+      }
+      catch (Exception ex)
+      {
+        Report(percentage, ex.Message, true);
+        throw;
+      }
+    }
+
+    /// <summary>
+    /// Reads Intel HEX (":" records) or Motorola S-records (S1/S2/S3 data) into one image from
+    /// the lowest address to the highest; gaps are 0xFF, as in erased flash.
+    /// </summary>
+    internal static byte[] ReadImage(string file, out uint startAddress)
+    {
+      var data = new SortedDictionary<uint, byte>();
+      uint baseAddress = 0;
+      foreach (var text in File.ReadLines(file))
+      {
+        var line = text.Trim();
+        if (line.Length == 0)
+        {
+          continue;
+        }
+        if (line[0] == ':')
+        {
+          // Count, 16-bit address, type, data and a checksum that makes all bytes sum to 0.
+          var rec = ParseBytes(line, 1);
+          if (rec.Length < 5 || rec.Length != rec[0] + 5 || (rec.Sum(b => b) & 0xFF) != 0)
+          {
+            throw new InvalidDataException("Invalid HEX record: " + line);
+          }
+          if (rec[3] == 0)
+          {
+            Put(data, baseAddress + (uint)(rec[1] << 8 | rec[2]), rec, 4, rec[0]);
+          }
+          else if (rec[3] == 1)
+          {
+            break;
+          }
+          else if (rec[3] == 2 || rec[3] == 4)
+          {
+            // Extended segment address (x16) or extended linear address (upper 16 bits).
+            baseAddress = (uint)(rec[4] << 8 | rec[5]) << (rec[3] == 2 ? 4 : 16);
+          }
+        }
+        else if (line[0] == 'S' && line.Length > 1)
+        {
+          // Count of the bytes after it, address, data and a checksum that makes them sum to 0xFF.
+          var rec = ParseBytes(line, 2);
+          if (rec.Length < 2 || rec.Length != rec[0] + 1 || (rec.Sum(b => b) & 0xFF) != 0xFF)
+          {
+            throw new InvalidDataException("Invalid S-record: " + line);
+          }
+          if (line[1] >= '1' && line[1] <= '3')
+          {
+            // S1, S2 and S3 have 2, 3 and 4 address bytes.
+            var len = line[1] - '0' + 1;
+            uint address = 0;
+            for (var i = 1; i <= len; i++)
+            {
+              address = address << 8 | rec[i];
+            }
+            Put(data, address, rec, 1 + len, rec.Length - 2 - len);
+          }
+        }
+        else
+        {
+          throw new InvalidDataException("Not a HEX or S19 line: " + line);
+        }
+      }
+      if (data.Count == 0)
+      {
+        throw new InvalidDataException("No data in " + file);
+      }
+      startAddress = data.Keys.First();
+      var image = Enumerable.Repeat((byte)0xFF, (int)(data.Keys.Last() - startAddress + 1)).ToArray();
+      foreach (var item in data)
+      {
+        image[item.Key - startAddress] = item.Value;
+      }
+      return image;
+    }
+
+    private static byte[] ParseBytes(string line, int start)
+    {
+      var bytes = new byte[(line.Length - start) / 2];
+      for (var i = 0; i < bytes.Length; i++)
+      {
+        bytes[i] = byte.Parse(line.Substring(start + 2 * i, 2), NumberStyles.HexNumber);
+      }
+      return bytes;
+    }
+
+    private static void Put(SortedDictionary<uint, byte> data, uint address, byte[] rec, int index, int count)
+    {
+      for (var i = 0; i < count; i++)
+      {
+        data[address + (uint)i] = rec[index + i];
+      }
+    }
+
+    private void Report(int percentage, string message, bool failed)
+    {
+      FirmwareUpdateProgress?.Invoke(this, new FirmwareUpdateProgressEventArgs(percentage, message, failed));
+    }
+  }
 }

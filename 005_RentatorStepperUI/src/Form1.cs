@@ -12,11 +12,8 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Threading;
-using Rentator.Common;
 using Rentator.Stepper.UI.Internal;
 using Rentator.Stepper.MotorControllerRentatorV2;
-using Rentator.Stepper.Common;
-using Rentator.Stepper.Exceptions;
 using Rentator.Stepper.IO;
 using Common.Logging;
 using Newtonsoft.Json;
@@ -391,6 +388,8 @@ namespace Rentator.Stepper.UI
 				grpBoard.Text = "SMDC V2.X";
 
 				grpUsart.Enabled = true;
+				grpUserRom.Enabled = true;
+				cmbExt5VMode.Enabled = true;
 				// Combo order None, Odd, Even must match the numeric values of UsartParity,
 				// because the index and the enum are cast into each other.
 				cmbParity.SelectedIndex = (int)mbcV2.UsartCfg.Parity;
@@ -456,9 +455,18 @@ namespace Rentator.Stepper.UI
 
 		private void btnEnterBoot_Click(object sender, EventArgs e)
 		{
+			EnterBootAndUpdate(() => dlgOpenFileFirmware.ShowDialog());
+		}
+
+		/// <summary>
+		/// askFile shows the firmware file dialog; with the file name already set, a function that
+		/// returns OK runs the same work.
+		/// </summary>
+		private void EnterBootAndUpdate(Func<DialogResult> askFile)
+		{
 			try
 			{
-				if (DialogResult.OK == dlgOpenFileFirmware.ShowDialog())
+				if (DialogResult.OK == askFile())
 				{
 					var mbc = _selectedBoard;
 					if (mbc != null && mbc.IsOnline)
@@ -639,6 +647,11 @@ namespace Rentator.Stepper.UI
 				{
 					mbc1.SetBoardId(tbBoardId.Text);
 					mbc1.SetBoardName(tbBoardName.Text);
+					// The axis configs, e.g. just loaded from a file, go to the board too.
+					foreach (MotorRentatorV1 motor in mbc1.Motors.Values)
+					{
+						motor.SetConfig();
+					}
 				}
 
 				var mbc2 = mbc as MotorBoardRentatorV2;
@@ -809,11 +822,17 @@ namespace Rentator.Stepper.UI
 				return;
 			}
 
-			// Only a .json extension, in any case, takes the JSON path. That path skips the
-			// hardware-version check and the prompt to write to the board. Every other extension
-			// is read as XML.
+			LoadConfigFile();
+		}
+
+		private void LoadConfigFile()
+		{
+			// On a V2 board only a .json extension, in any case, takes the JSON path. That path
+			// skips the hardware-version check and the prompt to write to the board. Every other
+			// file is read as XML, and so is every file on a V1 board, whose settings SaveConfigV1
+			// writes as XML whatever the extension.
 			var ext = Path.GetExtension(dlgOpenFileCfg.FileName)?.ToLower();
-			if (ext == ".json")
+			if (ext == ".json" && !(_selectedBoard is MotorBoardRentatorV1))
 			{
 				var srl = new JsonSerializer();
 
@@ -912,6 +931,7 @@ namespace Rentator.Stepper.UI
 				// unchanged.
 				nudSlaveAddress.Value = cfg.Usart.Address;
 				nudBaudRate.Value = cfg.Usart.BaudRate;
+				cmbUsartMode.SelectedIndex = cfg.Usart.Mode;
 
 				foreach (var axisConfig in cfg.Motors)
 				{

@@ -60,6 +60,11 @@ namespace Rentator.Stepper.UI
         }
 
         /// <summary>
+        /// Raised when Value changes, whether set in code or by the user leaving the editor.
+        /// </summary>
+        public event EventHandler ValueChanged;
+
+        /// <summary>
         /// The current value.
         /// </summary>
         public double Value
@@ -78,6 +83,7 @@ namespace Rentator.Stepper.UI
                 {
                     value = MaxValue;
                 }
+                var isChanged = _value != value;
                 _value = value;
 
                 // Skips rewriting Text while the user's own edit is being handled, so the caret
@@ -85,6 +91,11 @@ namespace Rentator.Stepper.UI
                 if (!_isInTextChanged)
                 {
                     UpdateText();
+                }
+
+                if (isChanged)
+                {
+                    ValueChanged?.Invoke(this, EventArgs.Empty);
                 }
             }
         }

@@ -313,10 +313,10 @@ namespace Rentator.Stepper.UI
 
 
 
-            // On a TMC2660 board the five current fields hold a voltage amplitude in percent, not
-            // mA. Only the labels change here; the ranges and the ×10 scaling are in BindConfig
-            // and btnSaveConfig_Click.
-            if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.TRINAMIC_TMC2660)
+            // On an L6470 board (voltage mode) the five current fields hold a voltage amplitude in
+            // percent, not mA. Only the labels change here; the ranges and the ×10 scaling are in
+            // BindConfig and btnSaveConfig_Click.
+            if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.L6470)
             {
 
                 // Only cultures named "ru-…" get Russian; every other culture, including a bare
@@ -383,7 +383,7 @@ namespace Rentator.Stepper.UI
             // The range and step must change before the Set calls below, because Set clamps to the
             // current Minimum and Maximum. With the mA range still in place, 25.0 % would be
             // raised to 32.
-            if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.TRINAMIC_TMC2660)
+            if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.L6470)
             {
                 nudAccCurrent.Minimum = 0.4M; nudAccCurrent.Maximum = 99.6M; nudAccCurrent.DecimalPlaces = 1;
                 nudAccCurrent.Increment = 0.4M;
@@ -406,7 +406,7 @@ namespace Rentator.Stepper.UI
             // cmbMotorType_SelectedIndexChanged, which enables or disables the stepper-only
             // controls.
             cmbMotorType.SelectedIndex = tempConfig.IsDcMotor ? 0 : 1;
-            // Bound first with raw values. For TMC2660 the five current fields are overwritten
+            // Bound first with raw values. For L6470 the five current fields are overwritten
             // below, so their clamped raw values never survive.
             Set(nudAcc, tempConfig.Acceleration);
             Set(nudAccCurrent, tempConfig.AccelerationCurrent);
@@ -423,7 +423,7 @@ namespace Rentator.Stepper.UI
             Set(nudDelayAfterStop, tempConfig.DelayOnStop);
             Set(nudMaxPos, tempConfig.MaxPosition);
 
-            if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.TRINAMIC_TMC2660)
+            if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.L6470)
             {
                 // The controller stores tenths of a percent, e.g. a stored 250 shows as 25.0, and
                 // 996 shows as the 99.6 maximum.
@@ -581,7 +581,7 @@ namespace Rentator.Stepper.UI
                 if (status.IsMoving)
                 {
                     sb.Append("Dir = ");
-                    sb.Append(status.LastMoveDirection == MoveDirection.REV ? "Reverse, " : "Forward, ");
+                    sb.Append(status.LastMoveDirection == MoveDirection.Backward ? "Reverse, " : "Forward, ");
                 }
                 if (status.IsOverCurrent) sb.Append("Overcurrent, ");
                 if (status.IsOverHeat) sb.Append("Overheat, ");
@@ -599,9 +599,9 @@ namespace Rentator.Stepper.UI
                 sb.Append("STOP dir = ");
                 switch (status.SwitchRollDirection)
                 {
-                    case MoveDirection.NONE: sb.Append("None"); break;
-                    case MoveDirection.FWD: sb.Append("Forward"); break;
-                    case MoveDirection.REV: sb.Append("Reverse"); break;
+                    case MoveDirection.None: sb.Append("None"); break;
+                    case MoveDirection.Forward: sb.Append("Forward"); break;
+                    case MoveDirection.Backward: sb.Append("Reverse"); break;
                     default: sb.Append("?"); break;
                 }
 
@@ -636,7 +636,7 @@ namespace Rentator.Stepper.UI
                     default: tempConfig.StepDivisor = StepDivisor.FULL; break;
                 }
                 // The decimal-to-integer casts drop any fraction. The designer ranges keep every
-                // value within UInt16/UInt32, except the TMC2660 currents, which are scaled below.
+                // value within UInt16/UInt32, except the L6470 currents, which are scaled below.
                 tempConfig.MaxPosition = (UInt32)nudMaxPos.Value;
 
                 tempConfig.IsDirectionInverted = cbIsInverted.Checked;
@@ -654,7 +654,7 @@ namespace Rentator.Stepper.UI
                 tempConfig.RefCurrent = (UInt16)(nudRefCurrent.Value);
                 tempConfig.DelayOnStop = (UInt16)nudDelayAfterStop.Value;
 
-                if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.TRINAMIC_TMC2660)
+                if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.L6470)
                 {
                     // Overwrites the unscaled casts above: 25.0 % × 10 = 250 tenths, and 99.6
                     // gives 996. The cast truncates, so 25.05 would be stored as 250.

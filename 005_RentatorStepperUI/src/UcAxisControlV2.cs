@@ -621,7 +621,7 @@ namespace Rentator.Stepper.UI
                 if (status.IsMoving)
                 {
                     sb.Append("Dir = ");
-                    sb.Append(status.LastMoveDirection == MoveDirection.Reverse ?
+                    sb.Append(status.LastMoveDirection == MoveDirection.Backward ?
                                  "Reverse, "
                                  : "Forward, ");
                 }
@@ -651,7 +651,7 @@ namespace Rentator.Stepper.UI
                         sb.Append("None"); break;
                     case MoveDirection.Forward:
                         sb.Append("Forward"); break;
-                    case MoveDirection.Reverse:
+                    case MoveDirection.Backward:
                         sb.Append("Reverse"); break;
                     default:
                         sb.Append("?"); break;
@@ -958,7 +958,7 @@ namespace Rentator.Stepper.UI
                 return;
             try
             {
-                Axis.Rotate(MoveDirection.Reverse);
+                Axis.Rotate(MoveDirection.Backward);
             }
             catch (Exception ex)
             {
@@ -2181,6 +2181,7 @@ namespace Rentator.Stepper.UI
             nudSpeed.TabIndex = 0;
             nudSpeed.Text = "1";
             nudSpeed.Value = 1D;
+            nudSpeed.ValueChanged += nudSpeed_ValueChanged;
             // 
             // nudUnit
             // 

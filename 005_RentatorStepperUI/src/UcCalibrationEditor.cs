@@ -46,8 +46,8 @@ namespace Rentator.Stepper.UI
             {
                 this._motor = value;
                 this._calibration = new AxisCalibration(value?.Config.Calibration);
-                this.LoadData();
                 this.ucMotor1.Motor = value;
+                this.LoadData();
             }
         }
 
@@ -212,7 +212,7 @@ namespace Rentator.Stepper.UI
                 MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)
                 == System.Windows.Forms.DialogResult.Yes)
             {
-                this._calibration.NodeCount = 0;
+                this._calibration.Nodes.Clear();
                 this.FillReperGrid();
             }
         }
@@ -249,9 +249,8 @@ namespace Rentator.Stepper.UI
                 csv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                 csv.Configuration.Encoding = Encoding.UTF8;
                 csv.Configuration.QuoteAllFields = true;
-                csv.Configuration.HasExcelSeparator = true;
                 csv.Configuration.Delimiter = ";";
-                csv.WriteExcelSeparator();
+                sr.WriteLine("sep=;");
                 foreach (var point in this._calibration.Nodes)
                 {
                     csv.WriteField(point.Step);
@@ -276,7 +275,8 @@ namespace Rentator.Stepper.UI
             {
                 var points = new List<Node>();
                 // The first line is read on its own to see whether the file starts with Excel's
-                // "sep=" line. The file is then reopened so CsvReader starts again at line one.
+                // "sep=" line. The file is then reopened and that line skipped before CsvReader
+                // starts.
                 bool csvMode = false;
                 using (var file = File.OpenText(fileName))
                 {
@@ -288,10 +288,13 @@ namespace Rentator.Stepper.UI
                 }
                 using (var file = File.OpenText(fileName))
                 {
+                    if (csvMode)
+                    {
+                        file.ReadLine();
+                    }
                     var csv = new CsvReader(file);
                     csv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                     csv.Configuration.Encoding = Encoding.UTF8;
-                    csv.Configuration.HasExcelSeparator = csvMode;
                     csv.Configuration.Delimiter = ";";
                     // With no header, every row is a point such as "120";"532.5", giving Step 120
                     // and Value 532.5.

@@ -54,11 +54,12 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
 
     /// <summary>
     /// Numbering starts at 1, and each step adds 4 us to the name: value n is named 4n us, from 1
-    /// (4 us) to 31 (124 us).
+    /// (4 us) to 31 (124 us). N4us and N124us are the UI's names for the two ends of the range.
     /// </summary>
     public enum PwmId : byte
     {
         PwmId_004us = 1,
+        N4us = PwmId_004us,
         PwmId_008us,
         PwmId_012us,
         PwmId_016us,
@@ -88,7 +89,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
         PwmId_112us,
         PwmId_116us,
         PwmId_120us,
-        PwmId_124us
+        PwmId_124us,
+        N124us = PwmId_124us
     }
 
     /// <summary>
@@ -155,15 +157,22 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
     };
 
     /// <summary>
-    /// The values 0-4 fit the three-bit StepDivisor field that SetConfigCommand packs.
+    /// The values 0-4 fit the three-bit StepDivisor field that SetConfigCommand packs. Each value
+    /// also has the name the UI and its settings files use (FULL, Half ... Sixteenth), so a file
+    /// saved under either name loads.
     /// </summary>
     public enum StepDivisor
     {
         Full = 0,
+        FULL = Full,
         S2,
+        Half = S2,
         S4,
+        Quarter = S4,
         S8,
-        S16
+        Eighth = S8,
+        S16,
+        Sixteenth = S16
     }
 
     /// <summary>

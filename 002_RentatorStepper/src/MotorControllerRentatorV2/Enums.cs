@@ -83,15 +83,19 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
     }
 
     /// <summary>
-    /// Same bit positions as V1, named by role: C is home, B is right and A is left.
+    /// Same bit positions as V1, named by role: C is home, B is right and A is left. The
+    /// ...SwitchEnabled names are the UI's names for the same bits.
     /// </summary>
     [Flags]
     public enum LimitSwicthSource
     {
         None = 0,
         C_Home = 1 << 0,
+        HomeSwitchEnabled = C_Home,
         B_Right = 1 << 1,
-        A_Left = 1 << 2
+        RightSwitchEnabled = B_Right,
+        A_Left = 1 << 2,
+        LeftSwitchEnabled = A_Left
     }
 
     /// <summary>
@@ -163,19 +167,28 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
 
     /// <summary>
     /// V2 extends down to 1/256 microstepping (value 8), which no longer fits the three-bit field
-    /// used by V1.
+    /// used by V1. Divisor1 ... Divisor256 are the UI's names for the same values.
     /// </summary>
     public enum StepDivisor
     {
         Full = 0,
+        Divisor1 = Full,
         S2,
+        Divisor2 = S2,
         S4,
+        Divisor4 = S4,
         S8,
+        Divisor8 = S8,
         S16,
+        Divisor16 = S16,
         S32,
+        Divisor32 = S32,
         S64,
+        Divisor64 = S64,
         S128,
+        Divisor128 = S128,
         S256,
+        Divisor256 = S256,
     }
     /// <summary>
     /// Parity codes 0-2 in declaration order.
