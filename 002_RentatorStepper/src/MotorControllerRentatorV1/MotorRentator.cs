@@ -192,13 +192,13 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
             Status.IsSignalC = (val & 256) != 0;
             Status.IsHomingRequired = (val & 512) != 0;
             Status.IsStopTriggered = (val & 1024) != 0;
-            Status.LastMoveDirection = (val & 2048) == 0 ? MoveDirection.Normal : MoveDirection.Inverted;
-            Status.SwitchRollDirection = (val & 4096) == 0 ? MoveDirection.Normal : MoveDirection.Inverted;
+            Status.LastMoveDirection = (val & 2048) == 0 ? MoveDirection.Forward : MoveDirection.Backward;
+            Status.SwitchRollDirection = (val & 4096) == 0 ? MoveDirection.Forward : MoveDirection.Backward;
             Status.IsRefSearch = (val & 8192) != 0;
             uint pos = BufUtil.ReadUint(buffer, offset); offset += 4;
             // The position is reinterpreted as signed, so 0xFFFFFFFF becomes -1.
             Status.Pos = (int)pos;
-            uint elPos = (uint)BufUtil.ReadUint(buffer, offset); offset += 2;
+            uint elPos = (uint)BufUtil.ReadUshort(buffer, offset); offset += 2;
             Status.ElectricalPosition = (ushort)(elPos);
 
             IsOnline = Status.IsOnline;

@@ -223,9 +223,9 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
                 Status.IsHomingRequired = (flags & 0x00000200) != 0;
                 Status.IsStopTriggered = (flags & 0x00000400) != 0;
                 Status.LastMoveDirection = (flags & 0x00000800) != 0
-                    ? MoveDirection.Back : MoveDirection.Forward;
+                    ? MoveDirection.Backward : MoveDirection.Forward;
                 Status.SwitchRollDirection = (flags & 0x00001000) != 0
-                    ? MoveDirection.Back : MoveDirection.Forward;
+                    ? MoveDirection.Backward : MoveDirection.Forward;
                 Status.IsRefSearch = (flags & 0x00002000) != 0;
                 Status.IsOpenLoad = (flags & 0x00004000) != 0;
 

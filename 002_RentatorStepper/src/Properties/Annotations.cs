@@ -270,6 +270,13 @@ namespace Rentator.Stepper.Properties
     }
 
     /// <summary>
+    /// Indicates that the method raises <see cref="System.ComponentModel.INotifyPropertyChanged.PropertyChanged"/>
+    /// for the property named by its argument
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute { }
+
+    /// <summary>
     /// Indicates that a tyep parameter should be unused
     /// </summary>
     /// <example><code>

@@ -2,7 +2,11 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-namespace Rentator.Modbus
+
+[assembly: InternalsVisibleTo("Rentator.Modbus")]
+[assembly: InternalsVisibleTo("Rentator.Tests")]
+
+namespace Rentator.Stepper
 {
     /// <summary>
     /// State of one axis as decoded from the board's status flags. Setters are internal, so code
@@ -15,6 +19,8 @@ namespace Rentator.Modbus
         private MoveDirection _lastMoveDirection;
         private MoveDirection _switchRollDirection;
         private ushort _electricalPosition;
+        private ushort _stgValue;
+        private float _calibrPos;
 
 
         private bool _isOnline;
@@ -238,6 +244,30 @@ namespace Rentator.Modbus
                     return;
                 _electricalPosition = value;
                 OnPropertyChanged(nameof(ElectricalPosition));
+            }
+        }
+
+        public ushort StgValue
+        {
+            get => _stgValue;
+            internal set
+            {
+                if (_stgValue == value)
+                    return;
+                _stgValue = value;
+                OnPropertyChanged(nameof(StgValue));
+            }
+        }
+
+        public float CalibrPos
+        {
+            get => _calibrPos;
+            internal set
+            {
+                if (_calibrPos == value)
+                    return;
+                _calibrPos = value;
+                OnPropertyChanged(nameof(CalibrPos));
             }
         }
 
