@@ -1,3 +1,6 @@
+using Rentator.Stepper;
+using Rentator.Stepper.MotorControllerRentatorV2;
+
 namespace Rentator.Modbus
 {
     /// <summary>

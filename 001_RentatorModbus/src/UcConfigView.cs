@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Rentator.Stepper.MotorControllerRentatorV2;
 
 namespace Rentator.Modbus
 {

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Rentator.Modbus.Properties;
+using Rentator.Stepper;
 namespace Rentator.Modbus
 {
     public partial class UcDrive : UserControl
@@ -114,7 +115,7 @@ namespace Rentator.Modbus
         private void btnRev_Click (object sender, System.EventArgs e)
         {
             if (Status != null)
-                Board?.MoveForward(Status.AxisIdx, (uint)nudSteps.Value);
+                Board?.MoveBackward(Status.AxisIdx, (uint)nudSteps.Value);
         }
 
         private void btnStop_Click (object sender, System.EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using Rentator.Stepper.Properties;
 
 namespace Rentator.Modbus.Annotations
 {
