@@ -363,8 +363,9 @@ namespace Rentator.Stepper
                     return true;
 
                 // DataReceived is raised once this many bytes are buffered, which wakes the wait
-                // loop early.
-                _port.ReceivedBytesThreshold = bytesCount;
+                // loop early. Mono has neither (the setter throws), so there the loop only polls.
+                if (Type.GetType("Mono.Runtime") == null)
+                    _port.ReceivedBytesThreshold = bytesCount;
                 // This waits 20 slices of 10 ms, so at most about 200 ms, in line with PacketWait.
                 return WaitData(10, 20, bytesCount);
             }
