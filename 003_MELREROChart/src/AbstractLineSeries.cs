@@ -213,7 +213,7 @@ namespace MELRERO.Chart {
 				GL.GetFloat(GetPName.LineWidth, out lineWidth);
 				// Source-alpha blending lets the smoothed line edges fade into the background when
 				// SmoothLines turns blending on.
-				GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+				GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 				if (SmoothLines) {
 					GL.Enable(EnableCap.Blend);
 					GL.Enable(EnableCap.LineSmooth);

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using MELRERO.Common;
+using ST.Common;
 using DrawingPoint = System.Drawing.Point;
 using DrawingPointF = System.Drawing.PointF;
 using DrawingRectangle = System.Drawing.Rectangle;
@@ -83,6 +84,10 @@ namespace MELRERO.Chart
         /// Event, raised after MarkersChanged
         /// </summary>
         public event EventHandler MarkersChanged;
+        /// <summary>
+        /// Event, raised after a vertical range selection
+        /// </summary>
+        public event EventHandler<RangeSelectedArgs> RangeSelected;
 
         #endregion events
 
@@ -623,6 +628,7 @@ namespace MELRERO.Chart
         /// </summary>
         protected virtual void OnRangeSelected(object sender, RangeSelectedArgs e)
         {
+            RangeSelected?.Invoke(sender, e);
         }
         /// <summary>
         /// Событие при панельном перемещении
@@ -1082,7 +1088,7 @@ namespace MELRERO.Chart
 
             GL.Enable(EnableCap.PolygonSmooth);
 
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             GL.Disable(EnableCap.DepthTest);
             GL.DepthMask(false);
             GL.Enable(EnableCap.PolygonOffsetFill);
@@ -2335,7 +2341,7 @@ namespace MELRERO.Chart
             GL.GetBoolean(GetPName.AlphaTest, out alpha);
             GL.Enable(EnableCap.AlphaTest);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             GL.AlphaFunc(AlphaFunction.Always, 0);
             try
             {
@@ -2824,9 +2830,11 @@ namespace MELRERO.Chart
                 if (exports.Count > 0 && exporter != null)
                 {
                     // The first filter entry is all files, and FilterIndex 1 selects it because
-                    // the index counts from 1.
+                    // the index counts from 1. The default extension is the exporter's, not the one
+                    // an image save left behind.
                     saveFileDialog.Filter = $@"*.*|*.*|{exporter.FileExtension}|{exporter.FileExtension}";
                     saveFileDialog.FilterIndex = 1;
+                    saveFileDialog.DefaultExt = exporter.FileExtension.TrimStart('*', '.');
                     if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
                     {
                         FileMode mode = FileMode.OpenOrCreate;

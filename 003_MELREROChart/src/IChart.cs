@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using ST.Common;
+using MELRERO.Common;
 using OpenTK.Graphics;
 
 namespace MELRERO.Chart

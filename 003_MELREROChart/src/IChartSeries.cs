@@ -1,5 +1,6 @@
 using OpenTK.Graphics.OpenGL;
 using ST.Common;
+using MELRERO.Common;
 using OpenTK.Graphics;
 
 namespace MELRERO.Chart
