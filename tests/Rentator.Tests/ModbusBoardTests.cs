@@ -121,25 +121,25 @@ namespace Rentator.Tests
         [Fact]
         public void MoveForwardRunsTheSteps()
         {
-            Move("btnFwd", 300);
-            Assert.Equal("300", Pos());
+            Move("btnFwd", 800);
+            Assert.Equal("800", Pos());
             Assert.Equal(MoveDirection.Forward, _board.Status[0].LastMoveDirection);
         }
 
         [Fact]
         public void MoveBackwardRunsTheStepsBack()
         {
-            Move("btnRev", 300);
-            Assert.Equal("-300", Pos());
+            Move("btnRev", 800);
+            Assert.Equal("-800", Pos());
             Assert.Equal(MoveDirection.Backward, _board.Status[0].LastMoveDirection);
         }
 
         [Fact]
         public void MoveToGoesToTheAbsolutePosition()
         {
+            Move("btnMoveTo", 1000);
             Move("btnMoveTo", 400);
-            Move("btnMoveTo", 100);
-            Assert.Equal("100", Pos());
+            Assert.Equal("400", Pos());
         }
 
         [Fact]
@@ -160,7 +160,7 @@ namespace Rentator.Tests
         [Fact]
         public void HomeSearchesTheReferenceAndClearsHomingRequired()
         {
-            Move("btnMoveTo", 200);
+            Move("btnMoveTo", 600);
             Assert.True(Checked("cbHomingRequired"));
             Click("btnReset");
             WaitFor(() => Checked("cbRefSearch"));
