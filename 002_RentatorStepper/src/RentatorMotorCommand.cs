@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using Common.Logging;
 
 namespace Rentator.Stepper
@@ -11,6 +12,11 @@ namespace Rentator.Stepper
     {
         private static readonly ILog Log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
+        // A port is not kept to one opener here as it is on Windows: one request and its reply at
+        // a time per port, whichever transport of this process sends it (the manager's probe, a
+        // board).
+        private static readonly ConcurrentDictionary<string, object> PortLocks = new ConcurrentDictionary<string, object>();
+
         public override bool Execute(SerialTransport transport)
         {
             try
@@ -22,11 +28,14 @@ namespace Rentator.Stepper
                 }
                 else
                 {
-                    t.Prepare();
-                    SendData(t);
-                    byte[] reply = null;
-                    TransportStatus = t.Finish() ? t.ReadReply(out reply) : TransportReadStatus.NoConnection;
-                    Buffer = reply;
+                    lock (PortLocks.GetOrAdd(transport.PortName, name => new object()))
+                    {
+                        t.Prepare();
+                        SendData(t);
+                        byte[] reply = null;
+                        TransportStatus = t.Finish() ? t.ReadReply(out reply) : TransportReadStatus.NoConnection;
+                        Buffer = reply;
+                    }
                 }
 
                 // A reply that never came says nothing about the opcode, so it must not read as
