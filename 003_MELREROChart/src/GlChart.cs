@@ -2659,7 +2659,9 @@ namespace MELRERO.Chart
             {
                 DocumentName = "Chart"
             };
-            pd.PrinterSettings.DefaultPageSettings.Landscape = true;
+            // The document's own page settings: the printer's DefaultPageSettings is a separate
+            // object that the document does not read.
+            pd.DefaultPageSettings.Landscape = true;
             // Margins are in hundredths of an inch, so 40 is 0.4 inch.
             pd.DefaultPageSettings.Margins = new Margins(40, 40, 40, 40);
             pd.PrintPage += pd_PrintPage;
