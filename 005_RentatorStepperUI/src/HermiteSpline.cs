@@ -184,7 +184,7 @@ namespace Rentator.Stepper.UI
                 else if (method == SplineMethod.FritschButland)
                 {
                     // Fritch-Butland
-                    int alpha = (1 + (x[i + 1] - x[i]) / (x[i + 1] - x[i - 1])) / 3;
+                    float alpha = (1 + (float)(x[i + 1] - x[i]) / (x[i + 1] - x[i - 1])) / 3;
                     // A zero tangent where neighbouring slopes change sign or are flat keeps the
                     // curve from overshooting at a local extremum.
                     m[i] = (delta[i - 1] * md <= 0.0f) ? 0.0f

@@ -247,7 +247,6 @@ namespace Rentator.Stepper.UI
                 // The invariant culture writes '.' as the decimal mark on every locale. The ';'
                 // delimiter and the sep line let Excel split the columns.
                 csv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
-                csv.Configuration.Encoding = Encoding.UTF8;
                 csv.Configuration.QuoteAllFields = true;
                 csv.Configuration.Delimiter = ";";
                 sr.WriteLine("sep=;");
