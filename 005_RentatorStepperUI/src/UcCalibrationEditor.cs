@@ -57,7 +57,10 @@ namespace Rentator.Stepper.UI
         {
             get
             {
-                if (this.dgvRepers.SelectedRows.Count == 0)
+                // Mono selects a row the grid adds before the row holds its values, so that row
+                // counts as no selection too.
+                if (this.dgvRepers.SelectedRows.Count == 0
+                    || this.dgvRepers.SelectedRows[0].Cells[this.clReper.Index].Value == null)
                 {
                     // An empty Node is returned instead of null, so callers can read its fields
                     // without a check.
