@@ -216,7 +216,7 @@ namespace BoardStandIn
                 foreach (var v in new ushort[] { 500, 500, 0, 1000 })
                     w.Write(v);
                 w.Write((byte)10); // hold current
-                w.Write((byte)40); // run current
+                w.Write((byte)20); // run current, an index of the 0..31 current table
                 w.Write(100); // reference rollout
                 w.Write((ushort)500); // reference speed
                 w.Write((byte)20); // reference current
