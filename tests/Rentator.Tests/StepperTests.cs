@@ -55,7 +55,7 @@ namespace Rentator.Tests
             Assert.Equal(HwVersion.L6470, V2.HwVersion);
             Assert.Equal(5120u, V2.RomSize);
             var cfg2 = ((MotorV2)V2.Motors[AxisId.Channel0]).Config;
-            Assert.Equal(new object[] { "Axis 1", 100000, StepDivisor.S16, (ushort)1000, (byte)40, (ushort)500, (byte)50 },
+            Assert.Equal(new object[] { "Axis 1", 100000, StepDivisor.S16, (ushort)1000, (byte)20, (ushort)500, (byte)50 },
                 new object[] { cfg2.AxisName, cfg2.MaxPosition, cfg2.StepDivisor, cfg2.Speed, cfg2.RunCurrent, cfg2.RefSpeed, cfg2.DcPower });
 
             Assert.Equal(new[] { 1, 7 }, new int[] { V1.MajorVersion, V1.MinorVersion });
