@@ -128,7 +128,7 @@ namespace Rentator.Modbus
                     // the remaining axes, and their subscribers, are kept.
                     for (var i = 0; i < (value - _axisCount); i++)
                     {
-                        Status.Add(new AxisStatus() { AxisIdx = i });
+                        Status.Add(new AxisStatus() { AxisIdx = _axisCount + i });
                     }
                 }
                 else

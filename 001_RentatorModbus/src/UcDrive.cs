@@ -149,6 +149,8 @@ namespace Rentator.Modbus
         /// </summary>
         private void btnCfgView_Click(object sender, System.EventArgs e)
         {
+            if (Board == null)
+                return;
             // для информационных целей запросим конфигурацию из платы
             Cfg = Board.GetConfig(AxisIdx);
             

@@ -287,8 +287,8 @@ namespace Rentator.Stepper
                         _port = new SerialPort();
 
                     // The port is usable only while its name appears in UsbDeviceWatcher.ComPorts.
-                    // If it is still open but no longer listed, it is closed here and the call
-                    // returns false.
+                    // If it is still open but no longer listed, it is closed here; an unlisted
+                    // port returns false and clears the connected flag.
                     bool isOpened = UsbDeviceWatcher.ComPorts.Any(x => x == PortName);
                     if (_port.IsOpen && !isOpened)
                     {
@@ -296,7 +296,10 @@ namespace Rentator.Stepper
                     }
 
                     if (!isOpened)
+                    {
+                        _isConnected = false;
                         return false;
+                    }
 
                     if (!_port.IsOpen)
                     {

@@ -6,8 +6,9 @@
 // pins set as outputs (nothing is wired to the inputs), registers it does not model read 0.
 // EnterBootloader ends the program, as the board leaves the port.
 //
-// Usage: mono BoardStandIn.exe <1|2> <axis count> <pty path> <supply V> <USB V> [IC type byte]
-// (the IC type byte goes into the V1 version reply and the V2 board config; default 1).
+// Usage: mono BoardStandIn.exe <1|2>[.minor] <axis count> <pty path> <supply V> <USB V> [IC type byte]
+// (the firmware minor version defaults to 7 for V1 and 0 for V2; the IC type byte goes into the V1
+// version reply and the V2 board config; default 1).
 using System;
 using System.Globalization;
 using System.IO;
@@ -79,7 +80,7 @@ namespace BoardStandIn
         const double HomeSeconds = 0.5;
         const int RomSize = 5120;
 
-        static int _version;
+        static int _version, _minor;
         static byte _icType = 1;
         static float _supply, _usb;
         static Axis[] _axes;
@@ -95,10 +96,12 @@ namespace BoardStandIn
         {
             if (args.Length < 5)
             {
-                Console.Error.WriteLine("usage: BoardStandIn.exe <1|2> <axis count> <pty path> <supply V> <USB V> [IC type byte]");
+                Console.Error.WriteLine("usage: BoardStandIn.exe <1|2>[.minor] <axis count> <pty path> <supply V> <USB V> [IC type byte]");
                 return 2;
             }
-            _version = int.Parse(args[0]);
+            var version = args[0].Split('.');
+            _version = int.Parse(version[0]);
+            _minor = version.Length > 1 ? int.Parse(version[1]) : _version == 1 ? 7 : 0;
             _supply = float.Parse(args[3], CultureInfo.InvariantCulture);
             _usb = float.Parse(args[4], CultureInfo.InvariantCulture);
             if (args.Length > 5)
@@ -342,11 +345,11 @@ namespace BoardStandIn
             w.Write((ushort)0);
         }
 
-        // Firmware 1.7 (V1: IC type byte and long config record) or 2.0 (V2: long status record).
+        // Firmware 1.x (V1: IC type byte and long config record) or 2.x (V2: long status record).
         static void WriteVersion(BinaryWriter w)
         {
             w.Write((ushort)(_version == 1 ? 1 : 2));
-            w.Write((ushort)(_version == 1 ? 7 : 0));
+            w.Write((ushort)_minor);
             w.Write(_icType);
         }
 

@@ -23,10 +23,7 @@ namespace Rentator.Tests
                 V1Port = FreePortName();
             while (V1Port == V2Port);
 
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Rentator.sln")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            _boards = Process.Start(new ProcessStartInfo("bash", $"{root}/stubs/run-boards.sh {V2Port} {V1Port}")
+            _boards = Process.Start(new ProcessStartInfo("bash", $"{Root}/stubs/run-boards.sh {V2Port} {V1Port}")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -45,6 +42,20 @@ namespace Rentator.Tests
         }
 
         public string V2Port { get; private set; }
+
+        /// <summary>
+        /// The checkout's root folder (the one holding Rentator.sln).
+        /// </summary>
+        public static string Root
+        {
+            get
+            {
+                var root = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(root, "Rentator.sln")))
+                    root = Path.GetDirectoryName(root.TrimEnd('/'));
+                return root;
+            }
+        }
 
         public string V1Port { get; private set; }
 

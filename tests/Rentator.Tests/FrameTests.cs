@@ -52,6 +52,18 @@ namespace Rentator.Tests
             }
         }
 
+        [Fact]
+        public void BootloaderRequestWithoutATransportRaisesExecutedOnce()
+        {
+            foreach (var cmd in new RentatorMotorCommand[] { new Stepper.MotorControllerRentatorV1.Commands.EnterBootloaderCommand(), new EnterBootloaderCommand() })
+            {
+                var results = new System.Collections.Generic.List<bool>();
+                cmd.Executed += (sender, e) => results.Add(e.IsExecutedOk);
+                Assert.False(cmd.Execute(null));
+                Assert.Equal(new[] { false }, results);
+            }
+        }
+
         /// <summary>
         /// Answers every request frame with the given bytes until the pty closes.
         /// </summary>

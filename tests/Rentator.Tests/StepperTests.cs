@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using Rentator.Stepper;
@@ -63,6 +64,35 @@ namespace Rentator.Tests
             var cfg1 = ((MotorV1)V1.Motors[AxisId.Channel0]).Config;
             Assert.Equal(new object[] { "Axis 1", 100000u, Stepper.MotorControllerRentatorV1.StepDivisor.S16, (ushort)1000, (ushort)40, (ushort)20 },
                 new object[] { cfg1.AxisName, cfg1.MaxPosition, cfg1.StepDivisor, cfg1.Speed, cfg1.RunCurrent, cfg1.RefCurrent });
+        }
+
+        [Fact]
+        public void V1FirmwareOneZeroSendsTheIcTypeAndTheExtendedConfig()
+        {
+            var port = BoardFixture.FreePortName();
+            var inner = "/tmp/rentator-inner-" + System.IO.Path.GetFileName(port);
+            var socat = Process.Start("socat", $"pty,raw,echo=0,link={inner} pty,raw,echo=0,link={port}");
+            BoardFixture.WaitFor(() => System.IO.File.Exists(port) && System.IO.File.Exists(inner));
+            var exe = BoardFixture.Root + "/stubs/BoardStandIn/bin/Debug/net48/BoardStandIn.exe";
+            var standIn = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" 1.0 1 {inner} 12 5") { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                var board = (BoardV1)BoardFixture.FindBoard(port);
+                Assert.Equal(new[] { 1, 0 }, new int[] { board.MajorVersion, board.MinorVersion });
+                Assert.Equal(Stepper.MotorControllerRentatorV1.IcDriverType.L6470, board.IcType);
+                var motor = (MotorV1)board.Motors[AxisId.Channel0];
+                Assert.Equal(20, motor.Config.RefCurrent);
+                motor.Config.RefCurrent = 30;
+                motor.SetConfig();
+                motor.Config.RefCurrent = 0;
+                motor.LoadConfig();
+                Assert.Equal(30, motor.Config.RefCurrent);
+            }
+            finally
+            {
+                standIn.Kill();
+                BoardFixture.Stop(socat);
+            }
         }
 
         [Theory]
@@ -284,6 +314,7 @@ namespace Rentator.Tests
             Assert.True(V2.WriteRom(5000, data));
             Assert.True(V2.ReadRom(5000, (byte)data.Length, out var read));
             Assert.Equal(data, read);
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => V2.WriteRom(0, new byte[300]));
         }
 
         [Theory]

@@ -83,10 +83,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
                                                // 2 = 0x00 give 7.
                                                MajorVersion = (ushort) ((cmdVer.Buffer[2] << 8) | cmdVer.Buffer[1]);
                                                MinorVersion = (ushort) ((cmdVer.Buffer[4] << 8) | cmdVer.Buffer[3]);
-                                               // The check on the major version is always true for
-                                               // a ushort, so only the minor version decides
-                                               // whether the driver IC type byte is read.
-                                               if (MajorVersion >= 0 && MinorVersion >= 7)
+                                               // Firmware 0.7 and later sends the driver IC type byte.
+                                               if (MajorVersion > 0 || MinorVersion >= 7)
                                                {
                                                    // The length check keeps shorter replies from older
                                                    // firmware from failing the read.

@@ -136,7 +136,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
             var brd = (MotorBoardRentator)MotorBoard;
             // A reply shorter than the extended record throws inside try. The fields already read
             // are kept and the rest keep their old values.
-            if (brd.MajorVersion >= 0 && brd.MinorVersion >= 6)
+            if (brd.MajorVersion > 0 || brd.MinorVersion >= 6)
             {
                 try
                 {

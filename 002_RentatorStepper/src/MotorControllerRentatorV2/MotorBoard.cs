@@ -401,8 +401,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
 
         public bool WriteRom(ushort address, byte[] data)
         {
-            // The length is cast to a byte, so arrays longer than 255 bytes wrap, for example 256
-            // becomes 0 and is rejected, and 300 becomes 44.
+            // Checked before the cast to a byte, so a longer array is refused and does not wrap.
+            if (data.Length > 249)
+            {
+                throw new ArgumentOutOfRangeException("data", "data length must be > 0 & <= 249");
+            }
             return this.WriteRom(address, data, 0, (byte)data.Length);
         }
 

@@ -14,10 +14,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1.Commands
             {
                 if (transport == null || !transport.CheckAndOpen())
                 {
-                    // The only return path that calls OnExecuted directly. The finally block still
-                    // runs, so Executed is raised a second time on this path.
-                    OnExecuted(false);
-                    return false;
+                    return IsExecutedOk = false;
                 }
                 var t = new Sm5DcTransport {Transport = transport};
                 t.Prepare();

@@ -56,9 +56,9 @@ namespace Rentator.Stepper.MotorControllerRentatorV1.Commands
             t.SendInt(_cfg.DecelerationCurrent);
             t.SendInt(_cfg.RunCurrent);
 
-            // The extended block is sent only when the minor version is 6 or higher, so older
-            // firmware gets the shorter frame.
-            if (_board.MajorVersion >= 0 && _board.MinorVersion >= 6)
+            // The extended block is sent only to firmware 0.6 and later, so older firmware gets
+            // the shorter frame.
+            if (_board.MajorVersion > 0 || _board.MinorVersion >= 6)
             {
                 t.SendInt(_cfg.RefRolloutStepCount);
                 t.SendShort(_cfg.RefSpeed);

@@ -19,8 +19,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
             if (nodeCount > 20)
                 throw new ArgumentOutOfRangeException("nodeCount > 20");
 
-            // _nodeIdx is still 0 here, so this compares only nodeCount with 100.
-            if (_nodeIdx + nodeCount > 100)
+            if (nodeIdx + nodeCount > 100)
                 throw new ArgumentOutOfRangeException("nodeIdx + nodeCount > 100");
 
             _nodes = nodes;

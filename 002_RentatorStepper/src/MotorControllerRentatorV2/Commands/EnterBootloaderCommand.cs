@@ -13,7 +13,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
                 // With no open transport, Executed fires with false and nothing is sent.
                 if (transport == null || !transport.CheckAndOpen())
                 {
-                    OnExecuted(false);
+                    IsExecutedOk = false;
                     return false;
                 }
 
