@@ -1305,7 +1305,7 @@ namespace MELRERO.Chart
                 ViewModeScreen();
                 foreach (var series in _seriesList)
                 {
-                    if (series.IsScreenCoords)
+                    if (series.IsScreenCoords && series != SelectedSeries)
                     {
                         series.Draw();     
                     }
@@ -1805,7 +1805,12 @@ namespace MELRERO.Chart
                 return;
             }
                 
-            SaveZoomPanState();
+            // Only a request (refresh) is a zoom step: the auto-scale of each repaint neither
+            // pushes undo history nor raises ZoomChanged, as the X auto-scale does not.
+            if (refresh)
+            {
+                SaveZoomPanState();
+            }
             double min = 0;
             double max = 0;
             _selectedSeries.Data.MinMaxY(XAxis.WorldMin, XAxis.WorldMax, out max, out min);
@@ -1814,9 +1819,9 @@ namespace MELRERO.Chart
             double adj = Math.Abs(max - min) / 2 * 0.005;
             YAxis.WorldMin = min - adj;
             YAxis.WorldMax = max + adj;
-            OnZoomChanged(this, EventArgs.Empty);
             if (refresh)
             {
+                OnZoomChanged(this, EventArgs.Empty);
                 RequestRefresh();
             }
         }

@@ -63,17 +63,24 @@ namespace MELRERO.Chart
 
                     GL.MatrixMode(MatrixMode.Modelview);
                     GL.PushMatrix();
-                    GL.LoadIdentity();
+                    try
+                    {
+                        GL.LoadIdentity();
 
-                    // The origin moves to the bottom-left of the client area, so DrawAxis works in
-                    // local coordinates from 0 to the width.
-                    GL.Translate(Pane.ClientRect.Left, Pane.ClientRect.Bottom, 0);
-                    DrawAxis(0, 0, Math.Abs(Pane.ClientRect.Width), true);
+                        // The origin moves to the bottom-left of the client area, so DrawAxis works in
+                        // local coordinates from 0 to the width.
+                        GL.Translate(Pane.ClientRect.Left, Pane.ClientRect.Bottom, 0);
+                        DrawAxis(0, 0, Math.Abs(Pane.ClientRect.Width), true);
 
-                    // Errors are logged before PopMatrix so that a failure in DrawAxis is reported
-                    // under this label.
-                    Util.LogGlError("XAxis.Draw, DrawAxis", log);
-                    GL.PopMatrix();
+                        // Errors are logged before PopMatrix so that a failure in DrawAxis is reported
+                        // under this label.
+                        Util.LogGlError("XAxis.Draw, DrawAxis", log);
+                    }
+                    finally
+                    {
+                        // Popped on every path, so a failed DrawAxis does not grow the matrix stack.
+                        GL.PopMatrix();
+                    }
                 }
             }
 

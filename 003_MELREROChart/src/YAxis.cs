@@ -61,16 +61,22 @@ namespace MELRERO.Chart
 
                     GL.MatrixMode(MatrixMode.Modelview);
                     GL.PushMatrix();
-                    GL.LoadIdentity();
+                    try
+                    {
+                        GL.LoadIdentity();
 
-                    GL.Translate(Pane.ClientRect.Left, Pane.ClientRect.Bottom, 0);
-                    // Rotating by -90 degrees lets the shared DrawAxis lay ticks along the
-                    // vertical, so local x runs up the screen.
-                    GL.Rotate(-90, 0, 0, 1);
-                    DrawAxis(0, 0, Math.Abs(Pane.ClientRect.Height), true);
+                        GL.Translate(Pane.ClientRect.Left, Pane.ClientRect.Bottom, 0);
+                        // Rotating by -90 degrees lets the shared DrawAxis lay ticks along the
+                        // vertical, so local x runs up the screen.
+                        GL.Rotate(-90, 0, 0, 1);
+                        DrawAxis(0, 0, Math.Abs(Pane.ClientRect.Height), true);
 
-                    Util.LogGlError("YAxis.Draw, DrawAxis", log);
-                    GL.PopMatrix();
+                        Util.LogGlError("YAxis.Draw, DrawAxis", log);
+                    }
+                    finally
+                    {
+                        GL.PopMatrix();
+                    }
                 }
             }
 

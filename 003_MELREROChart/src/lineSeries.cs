@@ -78,9 +78,15 @@ namespace MELRERO.Chart
                     if (Slices != null && Slices.Count > 0)
                     {
                         Color cl = PointsColor;
+                        int pos = 0;
                         foreach (var v in Slices)
                         {
+                            // Stops where the lines branch does, at the first slice past the data.
+                            if (pos + v.Count > Data.Count)
+                                break;
+
                             Gl2d.DrawPixels(cl, v.Index, v.Count, Data);
+                            pos += v.Count;
                         }
                     }
                     else

@@ -161,6 +161,21 @@ namespace Rentator.Tests.Chart
         }
 
         [Fact]
+        public void YAutoScaleFitsEachFrameWithoutZoomHistory()
+        {
+            var zooms = 0;
+            _chart.ZoomChanged += (sender, e) => zooms++;
+            _chart.ZoomX(30, 10);
+            _chart.YAxis.AutoScale = true;
+            _chart.Paint();
+            _chart.Paint();
+            Range(_chart.YAxis, 9.925, 40.075, 1e-9);
+            Assert.Equal(1, zooms);
+            _chart.UndoPanZoom();
+            Range(_chart.XAxis, 0, 40, 1e-9);
+        }
+
+        [Fact]
         public void RightDragPansThePlotOrOneAxis()
         {
             int panned = 0;
