@@ -339,8 +339,6 @@ namespace Rentator.Stepper.UI
 				}
 				else
 				{
-					tabControl1.SuspendLayout();
-
 					for (int i = 0; i < count; i++)
 					{
 						var ucAxis = new UcAxisControlV1
@@ -437,8 +435,8 @@ namespace Rentator.Stepper.UI
 			{
 				_in[i].Checked = (gpio & (1 << i)) != 0;
 				// The Write row is checked only for pins that read high and have their mode bit
-				// clear. For example, gpio 0x0F with mode 0x03 checks Write boxes 3 and 4.
-				_out[i].Checked = (gpio & ~gpioMode & (1 << i)) != 0;
+				// set (OUT). For example, gpio 0x0F with mode 0x03 checks Write boxes 1 and 2.
+				_out[i].Checked = (gpio & gpioMode & (1 << i)) != 0;
 			}
 		}
 
@@ -523,6 +521,14 @@ namespace Rentator.Stepper.UI
 								{
 									break;
 								}
+							}
+
+							// Not the bootloader yet: wait, pump messages and look at Stop as above.
+							Thread.Sleep(20);
+							Application.DoEvents();
+							if (_isStopDfuWait)
+							{
+								return;
 							}
 						}
 					}
@@ -747,7 +753,7 @@ namespace Rentator.Stepper.UI
 							continue;
 						}
 
-						sectionCfg.Parameters.Add(new ExtConfigParam(name, val.ToString()));
+						sectionCfg.Parameters.Add(new ExtConfigParam(name, Convert.ToString(val, CultureInfo.InvariantCulture)));
 					}
 					extCfg.Sections.Add(sectionCfg);
 				}
@@ -836,10 +842,17 @@ namespace Rentator.Stepper.UI
 			{
 				var srl = new JsonSerializer();
 
-				using (var reader = new JsonTextReader(new StreamReader(dlgOpenFileCfg.OpenFile())))
+				try
 				{
-					var cfg = srl.Deserialize<Config5SmdcV2>(reader);
-					LoadConfigV2Js(cfg);
+					using (var reader = new JsonTextReader(new StreamReader(dlgOpenFileCfg.OpenFile())))
+					{
+						var cfg = srl.Deserialize<Config5SmdcV2>(reader);
+						LoadConfigV2Js(cfg);
+					}
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 
 				return;

@@ -147,11 +147,18 @@ namespace Rentator.Stepper.UI
             }
             else // some approximation
             {
-                // Newton starts halfway across the segment after the found breakpoint; integer
-                // division truncates the half-width.
+                // The target lies in the segment that ends at the found breakpoint; with no
+                // breakpoint y below or above it, it is off the curve, as x is in Eval.
+                if (found <= 0)
+                {
+                    throw new ApplicationException(string.Format("y value {0} outside breakpoint range", y));
+                }
+                found--;
+                // Newton starts halfway across that segment; integer division truncates the
+                // half-width.
                 int offset = (_xbp[found + 1] - _xbp[found]) / 2;
                 // The root is an offset within the segment, so the segment start is added back.
-                return (float)(_xbp[found] + Newton(offset, difference, found));
+                return (float)(_xbp[found] + Newton(offset, _ybp[found] - y, found));
             }
         }
 

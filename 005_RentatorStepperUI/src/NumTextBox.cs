@@ -11,9 +11,9 @@ namespace Rentator.Stepper.UI
     public class NumTextBox : TextBox
     {
         /// <summary>
-        /// Shows up to nine decimals with no trailing zeros; zero formats as an empty string.
+        /// Shows up to nine decimals with no trailing zeros; zero formats as "0".
         /// </summary>
-        private const string DefaultFormat = "#.#########";
+        private const string DefaultFormat = "0.#########";
         private bool _isInTextChanged;
         private double _value;
         private string _format;

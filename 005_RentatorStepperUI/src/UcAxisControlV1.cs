@@ -305,8 +305,10 @@ namespace Rentator.Stepper.UI
 
         public void ReloadData()
         {
-            // Needs a non-null Axis. The config is loaded before binding so the controls show the
-            // freshly loaded values.
+            // Without an Axis there is nothing to show. The config is loaded before binding so the
+            // controls show the freshly loaded values.
+            if (Axis == null)
+                return;
             Axis.LoadConfig();
             BindData();
 
@@ -725,9 +727,18 @@ namespace Rentator.Stepper.UI
 
         private void btnOff_Click(object sender, EventArgs e)
         {
-            Axis.Power(false);
-            Axis.UpdateState();
-            BindStatus();
+            if (Axis == null) return;
+            try
+            {
+                Axis.Power(false);
+                Axis.UpdateState();
+                BindStatus();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, string.Format("Error: {0}", ex.Message), "Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnRegisters_Click(object sender, EventArgs e)
@@ -748,7 +759,16 @@ namespace Rentator.Stepper.UI
 
         private void btnMoveTo_Click(object sender, EventArgs e)
         {
-            Axis.MoveToPosition((int)nudSteps.Value, 0);
+            if (Axis == null) return;
+            try
+            {
+                Axis.MoveToPosition((int)nudSteps.Value, 0);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, string.Format("Error: {0}", ex.Message), "Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void cbOverCurrent_CheckedChanged(object sender, EventArgs e)
@@ -822,6 +842,10 @@ namespace Rentator.Stepper.UI
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _axis != null)
+            {
+                _axis.PropertyChanged -= Motor_PropertyChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -1499,7 +1523,7 @@ namespace Rentator.Stepper.UI
             // nudRefRollout
             nudRefRollout.Font = regularFont;
             nudRefRollout.Location = new Point(240, 62);
-            nudRefRollout.Maximum = 99999999999M;
+            nudRefRollout.Maximum = 4294967295M;
             nudRefRollout.Name = "nudRefRollout";
             nudRefRollout.Size = new Size(61, 20);
             nudRefRollout.TabIndex = 4;

@@ -484,11 +484,12 @@ namespace Rentator.Stepper.UI
                     cfg.DcPower = 100;
                 trackDcPower.Value = (int)cfg.DcPower;
 
-                _isLoadData = false;
-
             }
             finally
             {
+                // Cleared in finally, so a value that fails to bind does not leave the live edits
+                // of DC power and speed switched off.
+                _isLoadData = false;
                 ResumeLayout();
                 UiUtil.ResumeDrawing(this);
             }
@@ -802,9 +803,19 @@ namespace Rentator.Stepper.UI
         {
             // Toggles from the last known status, then re-reads state so the indicators show the
             // result.
-            Axis.Power(!Axis.Status.IsMotorOn);
-            Axis.UpdateState();
-            BindStatus();
+            if (Axis == null)
+                return;
+            try
+            {
+                Axis.Power(!Axis.Status.IsMotorOn);
+                Axis.UpdateState();
+                BindStatus();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, string.Format("Error: {0}", ex.Message),
+                                "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnRegisters_Click(object sender, EventArgs e)
@@ -834,7 +845,17 @@ namespace Rentator.Stepper.UI
 
         private void btnMoveTo_Click(object sender, EventArgs e)
         {
-            Axis.MoveToPosition((int) nudSteps.Value, 0);
+            if (Axis == null)
+                return;
+            try
+            {
+                Axis.MoveToPosition((int) nudSteps.Value, 0);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, string.Format("Error: {0}", ex.Message),
+                                "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void cbOverCurrent_CheckedChanged(object sender, EventArgs e)
@@ -900,7 +921,7 @@ namespace Rentator.Stepper.UI
             // waiting for Save. The slider's own handler does not loop back, because TrackBar
             // raises ValueChanged only when the value actually changes.
             trackDcPower.Value = (int) nudDcPower.Value;
-            Axis.SetDcPower((byte)nudDcPower.Value);
+            Axis?.SetDcPower((byte)nudDcPower.Value);
         }
 
         private void trackDcPower_ValueChanged(object sender, EventArgs e)
@@ -917,7 +938,7 @@ namespace Rentator.Stepper.UI
             if (_isLoadData)
                 return;
             // The speed is sent live as the user edits, not only on Save.
-            Axis.SetSpeed((ushort)nudSpeed.Value);
+            Axis?.SetSpeed((ushort)nudSpeed.Value);
         }
 
         private void btnCalibration_Click(object sender, EventArgs e)
@@ -950,6 +971,27 @@ namespace Rentator.Stepper.UI
                 MessageBox.Show(this, string.Format("Error: {0}", ex.Message),
                                 "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }   
+        }
+
+        /// <summary>
+        /// The unit forward and back buttons move by the unit box's distance from the position in
+        /// units that the board reports now.
+        /// </summary>
+        private void btnMoveByUnit_Click(object sender, EventArgs e)
+        {
+            if (Axis == null)
+                return;
+            try
+            {
+                var distance = (float) nudUnit.Value;
+                Axis.UpdateState();
+                Axis.MoveByCalibration(Axis.CurrentPositionUnit + (sender == btnRevUnit ? -distance : distance));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, string.Format("Error: {0}", ex.Message),
+                                "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnRotateLeft_Click(object sender, EventArgs e)
@@ -1067,6 +1109,8 @@ namespace Rentator.Stepper.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _axis != null)
+                _axis.PropertyChanged -= Motor_PropertyChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -1483,7 +1527,7 @@ namespace Rentator.Stepper.UI
             btnFwdUnit.Size = new System.Drawing.Size(23, 22);
             btnFwdUnit.TabIndex = 6;
             btnFwdUnit.UseVisualStyleBackColor = true;
-            btnFwdUnit.Click += btnFwd_Click;
+            btnFwdUnit.Click += btnMoveByUnit_Click;
             // 
             // btnRotateRight
             // 
@@ -1517,7 +1561,7 @@ namespace Rentator.Stepper.UI
             btnRevUnit.Size = new System.Drawing.Size(23, 22);
             btnRevUnit.TabIndex = 4;
             btnRevUnit.UseVisualStyleBackColor = true;
-            btnRevUnit.Click += btnRev_Click;
+            btnRevUnit.Click += btnMoveByUnit_Click;
             // 
             // btnRotateLeft
             // 
@@ -1914,7 +1958,7 @@ namespace Rentator.Stepper.UI
             cmbRef1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             cmbRef1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
             cmbRef1.FormattingEnabled = true;
-            cmbRef1.Items.AddRange(new object[] { "Left Limit Switch", "A (Left)", "B (Right)", "C (Home)" });
+            cmbRef1.Items.AddRange(new object[] { "None", "A (Left)", "B (Right)", "C (Home)" });
             cmbRef1.Location = new System.Drawing.Point(224, 13);
             cmbRef1.Name = "cmbRef1";
             cmbRef1.Size = new System.Drawing.Size(87, 21);
@@ -2092,8 +2136,8 @@ namespace Rentator.Stepper.UI
             nudDelayAfterStop.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
             nudDelayAfterStop.Format = "F0";
             nudDelayAfterStop.Location = new System.Drawing.Point(224, 134);
-            nudDelayAfterStop.MaxValue = 1.7976931348623157E+308D;
-            nudDelayAfterStop.MinValue = -1.7976931348623157E+308D;
+            nudDelayAfterStop.MaxValue = 65535D;
+            nudDelayAfterStop.MinValue = 0D;
             nudDelayAfterStop.Name = "nudDelayAfterStop";
             nudDelayAfterStop.Size = new System.Drawing.Size(87, 20);
             nudDelayAfterStop.TabIndex = 5;

@@ -44,6 +44,11 @@ namespace Rentator.Stepper.UI
             get => this._motor;
             set
             {
+                // LoadData subscribes to the new motor, so the previous one is let go first.
+                if (this.ucMotor1.Motor != null)
+                {
+                    this.ucMotor1.Motor.PropertyChanged -= this.Motor_PropertyChanged;
+                }
                 this._motor = value;
                 this._calibration = new AxisCalibration(value?.Config.Calibration);
                 this.ucMotor1.Motor = value;

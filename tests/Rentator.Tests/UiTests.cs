@@ -60,12 +60,17 @@ namespace Rentator.Tests
         [Fact]
         public void BoardListShowsTheSelectedBoardsData()
         {
-            Select(_boards.V1Port);
+            var v1 = Select(_boards.V1Port);
             Assert.Equal("Version: 1.7", Get<Label>("lbVersion").Text);
             Assert.Equal(_boards.V1Port, Get<TextBox>("tbSerNum").Text);
             Assert.Equal(3, Get<TabControl>("tabControl1").TabCount);
             Assert.False(Get<GroupBox>("grpUsart").Enabled);
             Assert.False(Get<GroupBox>("grpUserRom").Enabled);
+            // The axis pages are rebuilt with the tab control's layout suspended, then resumed.
+            var laidOut = false;
+            Get<TabControl>("tabControl1").Layout += (sender, e) => laidOut = true;
+            Get<TabControl>("tabControl1").PerformLayout();
+            Assert.True(laidOut);
 
             var board = Select(_boards.V2Port);
             Assert.Equal("Version: 2.0", Get<Label>("lbVersion").Text);
@@ -80,6 +85,11 @@ namespace Rentator.Tests
             // A V1 board before it disabled these; the V2 board enables them again.
             Assert.True(Get<GroupBox>("grpUserRom").Enabled);
             Assert.True(Get<ComboBox>("cmbExt5VMode").Enabled);
+
+            // The axis tabs of the board left behind are disposed and no longer listen to its axes.
+            Assert.All(v1.Motors.Values, m => Assert.DoesNotContain(Ui.Listeners(m), t => t is Control c && c.IsDisposed));
+            Select(_boards.V1Port);
+            Assert.All(board.Motors.Values, m => Assert.DoesNotContain(Ui.Listeners(m), t => t is Control c && c.IsDisposed));
         }
 
         [Fact]
@@ -159,6 +169,11 @@ namespace Rentator.Tests
             Assert.Equal(19200, Get<NumericUpDown>("nudBaudRate").Value);
             Assert.Equal(777, motor.Config.Speed);
             Assert.Equal(777, Ui.Get<NumTextBox>(axis, "nudSpeed").Value);
+
+            // A malformed file is reported, not thrown.
+            File.WriteAllText(file, "{ \"Name\": ");
+            Ui.Answer(DialogResult.OK);
+            Ui.Call(_form, "LoadConfigFile");
         }
 
         [Fact]
@@ -196,6 +211,9 @@ namespace Rentator.Tests
             Get<CheckBox>("cbGpioOut2").Checked = true;
             Get<CheckBox>("cbGpioOut3").Checked = false;
             Get<Button>("btnWriteGpio").PerformClick();
+            // The Write row shows the levels of the outputs.
+            Assert.True(Get<CheckBox>("cbGpioOut1").Checked);
+            Assert.False(Get<CheckBox>("cbGpioOut2").Checked);
             // Only pins set as outputs read back what was written.
             Assert.True(Get<CheckBox>("cbGpioIn1").Checked);
             Assert.False(Get<CheckBox>("cbGpioIn2").Checked);
@@ -278,6 +296,13 @@ namespace Rentator.Tests
             Ui.Get<NumTextBox>(axis, "nudUnit").Value = 2.5;
             Ui.Get<Button>(axis, "btnMoveToUnit").PerformClick();
             Ui.Until(() => motor.CurrentPosition == 250 && Ui.Get<Label>(axis, "lbPosCalibr").Text == "2.5");
+
+            // The unit arrows move by the unit box's distance.
+            Ui.Get<NumTextBox>(axis, "nudUnit").Value = 1.5;
+            Ui.Get<Button>(axis, "btnFwdUnit").PerformClick();
+            Ui.Until(() => motor.CurrentPosition == 400);
+            Ui.Get<Button>(axis, "btnRevUnit").PerformClick();
+            Ui.Until(() => motor.CurrentPosition == 250);
         }
 
         [Fact]
@@ -285,6 +310,10 @@ namespace Rentator.Tests
         {
             var motor = (MotorRentator)Select(_boards.V2Port).Motors[AxisId.Channel1];
             var axis = Axis<UcAxisControlV2>(2);
+            // A stored value that no combo item holds fails the bind, which leaves the edits live.
+            motor.Config.ReferenceSwitch1 = (ReferenceSwitch)9;
+            Assert.ThrowsAny<ArgumentException>(() => axis.BindConfig());
+            motor.Config.ReferenceSwitch1 = ReferenceSwitch.None;
             Ui.Get<NumericUpDown>(axis, "nudDcPower").Value = 70;
             Ui.Get<NumTextBox>(axis, "nudSpeed").Value = 1500;
             motor.Config.DcPower = 0;
@@ -396,6 +425,37 @@ namespace Rentator.Tests
         }
 
         [Fact]
+        public void CalibrationEditorFollowsTheMotorItIsGiven()
+        {
+            var board = Select(_boards.V2Port);
+            using (OpenCalibration(2, out var editor))
+            {
+                var motor = editor.Motor;
+                motor.MoveForward(300, 0);
+                Ui.Until(() => !motor.Status.IsMoving && Ui.Get<NumericUpDown>(editor, "nudPos").Value == motor.CurrentPosition);
+                editor.Motor = (MotorRentator)board.Motors[AxisId.Channel0];
+                Assert.DoesNotContain(editor, Ui.Listeners(motor));
+            }
+        }
+
+        [Fact]
+        public void AxisControlsWithoutAnAxisIgnoreTheirButtons()
+        {
+            using (var v1 = new UcAxisControlV1())
+            using (var v2 = new UcAxisControlV2())
+            {
+                v1.Axis = null;
+                v2.Axis = null;
+                foreach (var handler in new[] { "btnOff_Click", "btnMoveTo_Click" })
+                {
+                    Ui.Call(v1, handler, v1, EventArgs.Empty);
+                    Ui.Call(v2, handler, v2, EventArgs.Empty);
+                }
+                Ui.Get<NumericUpDown>(v2, "nudDcPower").Value = 50;
+            }
+        }
+
+        [Fact]
         public void CalibrationCsvSavesOpensAndWritesToTheBoard()
         {
             var board = Select(_boards.V2Port);
@@ -435,6 +495,15 @@ namespace Rentator.Tests
         [Fact]
         public void EnterBootloaderWaitsForTheDfuDeviceUntilStopped()
         {
+            // The DFU ids on a device that is not the bootloader: the wait goes on, and answers.
+            var devices = Path.Combine(Path.GetTempPath(), "rentator-usb-" + Guid.NewGuid());
+            var device = Path.Combine(devices, "1-1");
+            Directory.CreateDirectory(device);
+            File.WriteAllText(Path.Combine(device, "idVendor"), "0483");
+            File.WriteAllText(Path.Combine(device, "idProduct"), "df11");
+            File.WriteAllText(Path.Combine(device, "product"), "Other device");
+            new Thread(() => { Thread.Sleep(3000); Directory.Delete(devices, true); }) { IsBackground = true }.Start();
+            Stepper.IO.USBClass.DevicesDir = devices;
             using (var form = new Form1())
             {
                 Ui.Show(form, _boards);
@@ -444,7 +513,7 @@ namespace Rentator.Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>
                 {
-                    waited = stop.Visible && Ui.Get<Label>(form, "lbMessage").Text == "Wait for connect...";
+                    waited = stop.Visible && Ui.Get<Label>(form, "lbMessage").Text == "Wait for connect..." && Directory.Exists(device);
                     timer.Dispose();
                     stop.PerformClick();
                 };
@@ -457,6 +526,7 @@ namespace Rentator.Tests
                 // The board left for its bootloader, and its port with it.
                 BoardFixture.WaitFor(() => !File.Exists(_boards.V2Port));
             }
+            Stepper.IO.USBClass.DevicesDir = "/sys/bus/usb/devices";
         }
     }
 
@@ -508,6 +578,12 @@ namespace Rentator.Tests
             throw new MissingMemberException(owner.GetType().Name, name);
         }
 
+        /// <summary>
+        /// The objects whose handlers listen to the axis's PropertyChanged.
+        /// </summary>
+        public static object[] Listeners(MotorBase motor) =>
+            ((Delegate)typeof(MotorBase).GetField("PropertyChanged", Any).GetValue(motor))?.GetInvocationList().Select(d => d.Target).ToArray() ?? new object[0];
+
         public static object Call(object owner, string name, params object[] args)
         {
             for (var type = owner.GetType(); ; type = type.BaseType)
@@ -551,6 +627,25 @@ namespace Rentator.Tests
                 }
             };
             timer.Start();
+        }
+    }
+
+    /// <summary>
+    /// Rules of the UI's own helpers that the jobs rest on.
+    /// </summary>
+    public class UiRuleTests
+    {
+        [Fact]
+        public void BackEvalFindsXInTheSegmentThatHoldsTheTarget()
+        {
+            var spline = new HermiteSpline(new[] { 0, 100, 200, 300 }, new[] { 0f, 10f, 40f, 50f }, SplineMethod.FritschButland, 0);
+            foreach (var y in new[] { 25f, 45f })
+            {
+                var x = spline.BackEval(y);
+                Assert.InRange(spline.Eval(x), y - 0.01f, y + 0.01f);
+            }
+            Assert.Equal(100f, spline.BackEval(10f));
+            Assert.Throws<ApplicationException>(() => spline.BackEval(60f));
         }
     }
 }
