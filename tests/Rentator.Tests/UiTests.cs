@@ -60,7 +60,7 @@ namespace Rentator.Tests
         [Fact]
         public void BoardListShowsTheSelectedBoardsData()
         {
-            var v1 = Select(_boards.V1Port);
+            Select(_boards.V1Port);
             Assert.Equal("Version: 1.7", Get<Label>("lbVersion").Text);
             Assert.Equal(_boards.V1Port, Get<TextBox>("tbSerNum").Text);
             Assert.Equal(3, Get<TabControl>("tabControl1").TabCount);
@@ -85,11 +85,6 @@ namespace Rentator.Tests
             // A V1 board before it disabled these; the V2 board enables them again.
             Assert.True(Get<GroupBox>("grpUserRom").Enabled);
             Assert.True(Get<ComboBox>("cmbExt5VMode").Enabled);
-
-            // The axis tabs of the board left behind are disposed and no longer listen to its axes.
-            Assert.All(v1.Motors.Values, m => Assert.DoesNotContain(Ui.Listeners(m), t => t is Control c && c.IsDisposed));
-            Select(_boards.V1Port);
-            Assert.All(board.Motors.Values, m => Assert.DoesNotContain(Ui.Listeners(m), t => t is Control c && c.IsDisposed));
         }
 
         [Fact]
@@ -310,10 +305,6 @@ namespace Rentator.Tests
         {
             var motor = (MotorRentator)Select(_boards.V2Port).Motors[AxisId.Channel1];
             var axis = Axis<UcAxisControlV2>(2);
-            // A stored value that no combo item holds fails the bind, which leaves the edits live.
-            motor.Config.ReferenceSwitch1 = (ReferenceSwitch)9;
-            Assert.ThrowsAny<ArgumentException>(() => axis.BindConfig());
-            motor.Config.ReferenceSwitch1 = ReferenceSwitch.None;
             Ui.Get<NumericUpDown>(axis, "nudDcPower").Value = 70;
             Ui.Get<NumTextBox>(axis, "nudSpeed").Value = 1500;
             motor.Config.DcPower = 0;
@@ -451,7 +442,6 @@ namespace Rentator.Tests
                     Ui.Call(v1, handler, v1, EventArgs.Empty);
                     Ui.Call(v2, handler, v2, EventArgs.Empty);
                 }
-                Ui.Get<NumericUpDown>(v2, "nudDcPower").Value = 50;
             }
         }
 

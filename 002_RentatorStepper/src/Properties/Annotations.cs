@@ -342,7 +342,7 @@ namespace Rentator.Stepper.Properties
     /// When applied to a type parameter or to a parameter of type <see cref="Type"/>,
     /// indicates that the corresponding type is used implicitly.
     /// </summary>
-    [AttributeUsage(AttributeTargets.GenericParameter | AttributeTargets.Parameter)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.GenericParameter | AttributeTargets.Parameter)]
     public sealed class MeansImplicitUseAttribute : Attribute
     {
         public MeansImplicitUseAttribute()
