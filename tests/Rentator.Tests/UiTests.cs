@@ -492,7 +492,7 @@ namespace Rentator.Tests
             File.WriteAllText(Path.Combine(device, "idVendor"), "0483");
             File.WriteAllText(Path.Combine(device, "idProduct"), "df11");
             File.WriteAllText(Path.Combine(device, "product"), "Other device");
-            new Thread(() => { Thread.Sleep(3000); Directory.Delete(devices, true); }) { IsBackground = true }.Start();
+            new Thread(() => { Thread.Sleep(5000); Directory.Delete(devices, true); }) { IsBackground = true }.Start();
             Stepper.IO.USBClass.DevicesDir = devices;
             using (var form = new Form1())
             {
