@@ -43,6 +43,8 @@ namespace Rentator.Tests
 
         public string V2Port { get; private set; }
 
+        public string V1Port { get; private set; }
+
         /// <summary>
         /// The checkout's root folder (the one holding Rentator.sln).
         /// </summary>
@@ -56,8 +58,6 @@ namespace Rentator.Tests
                 return root;
             }
         }
-
-        public string V1Port { get; private set; }
 
         /// <summary>
         /// The board on the port, as the manager lists it (the manager is started if it is not).
