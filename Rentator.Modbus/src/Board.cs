@@ -172,7 +172,7 @@ namespace Rentator.Modbus
                 var dataProtocalVersion = buf[2];
                 // Set before the loop so that Status has one entry per axis read below. A count
                 // above 5 indexes past the buffer and throws.
-                AxisCount = (int)buf[3];
+                AxisCount = buf[3];
                 Id = GetStr(buf, 4, 24);
                 Name = GetStr(buf, 16, 24);
                 var power_voltage = buf[28];
@@ -235,7 +235,7 @@ namespace Rentator.Modbus
             {
                 int startRegDec = 2000 + axisIdx * 3 + 2;
                 {
-                    ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, (ushort)3);
+                    ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, 3);
                 }
             }
             catch (Exception e)
@@ -333,7 +333,7 @@ namespace Rentator.Modbus
         {
             int startRegDec = 2000 + axisIdx * 3 + 2;
 
-            ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, (ushort)6);
+            ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, 6);
         }
 
         /// <summary>
@@ -464,7 +464,7 @@ namespace Rentator.Modbus
         {
             if (Application.OpenForms.Count == 0)
                 return;
-            Application.OpenForms[0].BeginInvoke(new System.Action(() =>
+            Application.OpenForms[0].BeginInvoke(new Action(() =>
             {
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
             }));
@@ -480,7 +480,7 @@ namespace Rentator.Modbus
         {
             int startRegDec = 2015;
             {
-                ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, (ushort)gpioMode);
+                ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, gpioMode);
             }
         }
 
@@ -498,7 +498,7 @@ namespace Rentator.Modbus
         {
             int startRegDec = 2016;
             {
-                ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, (ushort)values);
+                ModbusMaster.WriteSingleRegister(SlaveAddress, (ushort)startRegDec, values);
             }
         }
 
@@ -521,7 +521,7 @@ namespace Rentator.Modbus
             var data = new ushort[]
             {
                 0,
-                (ushort)(0),
+                0,
                 10
             };
             ModbusMaster.WriteMultipleRegisters(SlaveAddress, (ushort)startRegDec, data);
@@ -533,7 +533,7 @@ namespace Rentator.Modbus
             var data = new ushort[]
             {
                 0,
-                (ushort)(1),
+                1,
                 10
             };
             ModbusMaster.WriteMultipleRegisters(SlaveAddress, (ushort)startRegDec, data);
