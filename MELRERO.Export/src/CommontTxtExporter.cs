@@ -17,7 +17,7 @@ namespace MELRERO.Export
 
         public abstract string FileExtension { get; }
 
-        public abstract void Export(System.Collections.Generic.IEnumerable<ST.Common.IPointGetter> dataSeries, System.IO.Stream stream);
+        public abstract void Export(IEnumerable<ST.Common.IPointGetter> dataSeries, Stream stream);
 
         protected void Export(
             IEnumerable<ST.Common.IPointGetter> dataSeries,
@@ -33,7 +33,7 @@ namespace MELRERO.Export
                     maxcount = series.Count;
 
             //streamのwriterを作る
-            TextWriter writer = new StreamWriter(stream, System.Text.Encoding.UTF8);
+            TextWriter writer = new StreamWriter(stream, Encoding.UTF8);
 
             //各行をwriteしていく
             double x, y;

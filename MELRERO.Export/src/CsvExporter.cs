@@ -17,7 +17,7 @@ namespace MELRERO.Export
             get { return "*.csv"; }
         }
 
-        public override void Export(System.Collections.Generic.IEnumerable<ST.Common.IPointGetter> dataSeries, System.IO.Stream stream)
+        public override void Export(IEnumerable<ST.Common.IPointGetter> dataSeries, System.IO.Stream stream)
         {
             // Semicolon keeps columns apart even where the current culture writes decimal commas.
             this.Export(dataSeries, stream, ";");

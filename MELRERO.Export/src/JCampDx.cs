@@ -15,9 +15,9 @@ namespace MELRERO.Export
 
         #region IExport メンバ
 
-        public void Export(System.Collections.Generic.IEnumerable<ST.Common.IPointGetter> dataSeries, System.IO.Stream stream)
+        public void Export(IEnumerable<ST.Common.IPointGetter> dataSeries, Stream stream)
         {
-            TextWriter writer = new StreamWriter(stream, System.Text.Encoding.ASCII);
+            TextWriter writer = new StreamWriter(stream, Encoding.ASCII);
 
             foreach (var series in dataSeries)
             {

@@ -16,7 +16,7 @@ namespace MELRERO.Export
             get { return "*.txt"; }
         }
 
-        public override void Export(System.Collections.Generic.IEnumerable<ST.Common.IPointGetter> dataSeries, System.IO.Stream stream)
+        public override void Export(IEnumerable<ST.Common.IPointGetter> dataSeries, System.IO.Stream stream)
         {
             // Tab separator; every row still ends with a trailing tab.
             this.Export(dataSeries, stream, "\t");
