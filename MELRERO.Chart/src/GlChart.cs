@@ -23,7 +23,6 @@ using DrawingColor = System.Drawing.Color;
 using MELRERO.Export;
 using PointD = MELRERO.Common.PointD;
 using Common.Logging;
-using Clipboarders = System.Windows.Forms.Clipboard;
 
 namespace MELRERO.Chart
 {
@@ -1575,11 +1574,11 @@ namespace MELRERO.Chart
             {
                 try
                 {
-                    Clipboarders.Clear();
+                    Clipboard.Clear();
                     // The second argument keeps the data on the clipboard after the application
                     // exits. The call retries 7 times, 200 ms apart, while another window holds
                     // the clipboard.
-                    Clipboarders.SetDataObject(bmp, true, 7, 200);
+                    Clipboard.SetDataObject(bmp, true, 7, 200);
                 }
                 catch (Exception ex) 
                 {
@@ -2771,8 +2770,8 @@ namespace MELRERO.Chart
 
                         try
                         {
-                            Clipboarders.Clear();
-                            Clipboarders.SetDataObject(result, true, 7, 200);
+                            Clipboard.Clear();
+                            Clipboard.SetDataObject(result, true, 7, 200);
                         }
                         catch (Exception ex)
                         {
