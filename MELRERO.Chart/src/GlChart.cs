@@ -148,7 +148,7 @@ namespace MELRERO.Chart
         /// Конструктор класса
         /// </summary>
         public GlChart()
-            : base(GraphicsMode.Default, 1, 1, 0)
+            : base(GraphicsMode.Default, 1, 1, GraphicsContextFlags.Default)
         {
             // The filter is registered with the whole application, so it must be removed when the
             // control goes away. Both the Disposed handler and Dispose remove it.
