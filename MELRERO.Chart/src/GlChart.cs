@@ -1531,7 +1531,7 @@ namespace MELRERO.Chart
                 // The low and high words of lParam hold the cursor's screen X and Y as signed
                 // values. They must stay signed, because positions on a monitor left of or above
                 // the primary one are negative.
-                DrawingPoint screenP = new DrawingPoint((int)Util.SignedLOWORD(m.LParam), (int)Util.SignedHIWORD(m.LParam));
+                DrawingPoint screenP = new DrawingPoint(Util.SignedLOWORD(m.LParam), Util.SignedHIWORD(m.LParam));
                 DrawingPoint p = PointToClient(screenP);
                 if (ClientRectangle.Contains(p))
                 {
