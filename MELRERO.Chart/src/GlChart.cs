@@ -2743,7 +2743,7 @@ namespace MELRERO.Chart
         /// </summary>
         public void CopyDataAsText()
         {
-            MELRERO.Export.IExporter exporter = new TxtExporter();
+            IExporter exporter = new TxtExporter();
             if (SeriesList != null && SeriesList.Count > 0)
             {
                 List<IPointGetter> exports = new List<IPointGetter>(SeriesList.Count);

@@ -126,7 +126,7 @@ namespace MELRERO.Chart
         /// </summary>
         /// <param name="scr">screen point</param>
         /// <param name="w">world point</param>
-        void ScreenToWorld(System.Drawing.Point scr, out PointD w);
+        void ScreenToWorld(Point scr, out PointD w);
         /// <summary>
         /// Transforms coordinates from screen format to world format
         /// </summary>
@@ -166,7 +166,7 @@ namespace MELRERO.Chart
         /// <param name="scr">screen point</param>
         /// <param name="xw">world x</param>
         /// <param name="yw">world y</param>
-        void ScreenToWorld(System.Drawing.Point scr, out double xw, out double yw);
+        void ScreenToWorld(Point scr, out double xw, out double yw);
 
 
         /// <summary>

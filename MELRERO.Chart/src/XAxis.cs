@@ -102,23 +102,23 @@ namespace MELRERO.Chart
                 string sVal = "";
                 switch(AxisValuesType)
                 {
-                    case MELRERO.Chart.AxisValuesType.Numeric:
+                    case AxisValuesType.Numeric:
                         sVal = Util.ToString(v);
                         break;
-                    case MELRERO.Chart.AxisValuesType.DateTime:
+                    case AxisValuesType.DateTime:
                         // DateTime, Date and Time treat v as an OLE Automation date, which is days
                         // since the OLE epoch.
-                        sVal = System.DateTime.FromOADate(v).ToString("G");
+                        sVal = DateTime.FromOADate(v).ToString("G");
                         break;
-                    case MELRERO.Chart.AxisValuesType.Date:
-                        sVal = System.DateTime.FromOADate(v).ToShortDateString();
+                    case AxisValuesType.Date:
+                        sVal = DateTime.FromOADate(v).ToShortDateString();
                         break;
-                    case MELRERO.Chart.AxisValuesType.Time:
-                        sVal = System.DateTime.FromOADate(v).ToShortTimeString();
+                    case AxisValuesType.Time:
+                        sVal = DateTime.FromOADate(v).ToShortTimeString();
                         break;
-                    case MELRERO.Chart.AxisValuesType.TimeSpan:
+                    case AxisValuesType.TimeSpan:
                         // TimeSpan treats v as seconds, so 90 prints as 00:01:30.
-                        sVal = System.TimeSpan.FromSeconds(v).ToString();
+                        sVal = TimeSpan.FromSeconds(v).ToString();
                         break;
                     
                 }
@@ -168,20 +168,20 @@ namespace MELRERO.Chart
                 string sVal = "";
                 switch (AxisValuesType)
                 {
-                    case MELRERO.Chart.AxisValuesType.Numeric:
+                    case AxisValuesType.Numeric:
                         sVal = Util.ToString(v);
                         break;
-                    case MELRERO.Chart.AxisValuesType.DateTime:
-                        sVal = System.DateTime.FromOADate(v).ToString("G");
+                    case AxisValuesType.DateTime:
+                        sVal = DateTime.FromOADate(v).ToString("G");
                         break;
-                    case MELRERO.Chart.AxisValuesType.Date:
-                        sVal = System.DateTime.FromOADate(v).ToShortDateString();
+                    case AxisValuesType.Date:
+                        sVal = DateTime.FromOADate(v).ToShortDateString();
                         break;
-                    case MELRERO.Chart.AxisValuesType.Time:
-                        sVal = System.DateTime.FromOADate(v).ToShortTimeString();
+                    case AxisValuesType.Time:
+                        sVal = DateTime.FromOADate(v).ToShortTimeString();
                         break;
-                    case MELRERO.Chart.AxisValuesType.TimeSpan:
-                        sVal = System.TimeSpan.FromSeconds(v).ToString();
+                    case AxisValuesType.TimeSpan:
+                        sVal = TimeSpan.FromSeconds(v).ToString();
                         break;
 
                 }
