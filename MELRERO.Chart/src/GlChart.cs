@@ -1850,8 +1850,8 @@ namespace MELRERO.Chart
             }
             
             SaveZoomPanState();
-            double tmp, max;
-            _selectedSeries.Data.MinMaxY(XAxis.WorldMin, XAxis.WorldMax, out max, out tmp);
+            double min, max;
+            _selectedSeries.Data.MinMaxY(XAxis.WorldMin, XAxis.WorldMax, out max, out min);
             // The lower bound sits just below zero. For example, max 200 gives an adjustment of
             // 0.5 and a range of -0.5..200.5.
             double adj = Math.Abs(max) / 2 * 0.005;
@@ -1906,10 +1906,10 @@ namespace MELRERO.Chart
 
             for (int i = 0; i < _seriesList.Count; i++)
             {
-                IChartSeries v = _seriesList[i];
+                IChartSeries series = _seriesList[i];
                 PointD tmpMin, tmpMax;
                 // Hidden series and series without bounds do not widen the result.
-                if (!v.Visible || !v.FindBoundary(out tmpMin, out tmpMax))
+                if (!series.Visible || !series.FindBoundary(out tmpMin, out tmpMax))
                 {
                     continue;
                 }
@@ -2809,9 +2809,9 @@ namespace MELRERO.Chart
                 // The picture is scaled uniformly to fit inside the margins. For example, margins
                 // of 1020×770 and a 701×402 pane give factors 1.455 and 1.915. The smaller factor,
                 // 1.455, is used, for a printed size of about 1020×585.
-                float tmpWidth = rect.Width / Math.Abs(Pane.Rect.Width);
-                float tmpHeight = rect.Height / Math.Abs(Pane.Rect.Height);
-                float coefficient = Math.Min(tmpWidth, tmpHeight);
+                float widthFactor = rect.Width / Math.Abs(Pane.Rect.Width);
+                float heightFactor = rect.Height / Math.Abs(Pane.Rect.Height);
+                float coefficient = Math.Min(widthFactor, heightFactor);
                 RectangleF r2 = new RectangleF(e.MarginBounds.X, e.MarginBounds.Y, coefficient * Pane.Rect.Width,
                     coefficient * Math.Abs(Pane.Rect.Height));
                 e.Graphics.DrawImage(bmp, r2);

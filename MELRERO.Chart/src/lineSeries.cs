@@ -40,15 +40,15 @@ namespace MELRERO.Chart
                     if (Slices != null && Slices.Count > 0)
                     {
                         int pos = 0;
-                        foreach (var v in Slices)
+                        foreach (var slice in Slices)
                         {
                             // Slices are assumed to be consecutive; drawing stops at the first
                             // slice whose running total would pass the data count.
-                            if (pos + v.Count > Data.Count)
+                            if (pos + slice.Count > Data.Count)
                                 break;
 
-                            Gl2d.DrawLines(cl, v.Index, v.Count, Data, IsClosed);
-                            pos += v.Count;
+                            Gl2d.DrawLines(cl, slice.Index, slice.Count, Data, IsClosed);
+                            pos += slice.Count;
                         }
                     }
                     else
@@ -79,14 +79,14 @@ namespace MELRERO.Chart
                     {
                         Color cl = PointsColor;
                         int pos = 0;
-                        foreach (var v in Slices)
+                        foreach (var slice in Slices)
                         {
                             // Stops where the lines branch does, at the first slice past the data.
-                            if (pos + v.Count > Data.Count)
+                            if (pos + slice.Count > Data.Count)
                                 break;
 
-                            Gl2d.DrawPixels(cl, v.Index, v.Count, Data);
-                            pos += v.Count;
+                            Gl2d.DrawPixels(cl, slice.Index, slice.Count, Data);
+                            pos += slice.Count;
                         }
                     }
                     else
