@@ -23,7 +23,6 @@ using DrawingColor = System.Drawing.Color;
 using MELRERO.Export;
 using PointD = MELRERO.Common.PointD;
 using Common.Logging;
-using Clipboarders = System.Windows.Forms.Clipboard;
 
 namespace MELRERO.Chart
 {
@@ -149,7 +148,7 @@ namespace MELRERO.Chart
         /// Конструктор класса
         /// </summary>
         public GlChart()
-            : base(GraphicsMode.Default, 1, 1, 0)
+            : base(GraphicsMode.Default, 1, 1, GraphicsContextFlags.Default)
         {
             // The filter is registered with the whole application, so it must be removed when the
             // control goes away. Both the Disposed handler and Dispose remove it.
@@ -1532,7 +1531,7 @@ namespace MELRERO.Chart
                 // The low and high words of lParam hold the cursor's screen X and Y as signed
                 // values. They must stay signed, because positions on a monitor left of or above
                 // the primary one are negative.
-                DrawingPoint screenP = new DrawingPoint((int)Util.SignedLOWORD(m.LParam), (int)Util.SignedHIWORD(m.LParam));
+                DrawingPoint screenP = new DrawingPoint(Util.SignedLOWORD(m.LParam), Util.SignedHIWORD(m.LParam));
                 DrawingPoint p = PointToClient(screenP);
                 if (ClientRectangle.Contains(p))
                 {
@@ -1575,11 +1574,11 @@ namespace MELRERO.Chart
             {
                 try
                 {
-                    Clipboarders.Clear();
+                    Clipboard.Clear();
                     // The second argument keeps the data on the clipboard after the application
                     // exits. The call retries 7 times, 200 ms apart, while another window holds
                     // the clipboard.
-                    Clipboarders.SetDataObject(bmp, true, 7, 200);
+                    Clipboard.SetDataObject(bmp, true, 7, 200);
                 }
                 catch (Exception ex) 
                 {
@@ -1851,8 +1850,8 @@ namespace MELRERO.Chart
             }
             
             SaveZoomPanState();
-            double tmp, max;
-            _selectedSeries.Data.MinMaxY(XAxis.WorldMin, XAxis.WorldMax, out max, out tmp);
+            double min, max;
+            _selectedSeries.Data.MinMaxY(XAxis.WorldMin, XAxis.WorldMax, out max, out min);
             // The lower bound sits just below zero. For example, max 200 gives an adjustment of
             // 0.5 and a range of -0.5..200.5.
             double adj = Math.Abs(max) / 2 * 0.005;
@@ -1907,10 +1906,10 @@ namespace MELRERO.Chart
 
             for (int i = 0; i < _seriesList.Count; i++)
             {
-                IChartSeries v = _seriesList[i];
+                IChartSeries series = _seriesList[i];
                 PointD tmpMin, tmpMax;
                 // Hidden series and series without bounds do not widen the result.
-                if (!v.Visible || !v.FindBoundary(out tmpMin, out tmpMax))
+                if (!series.Visible || !series.FindBoundary(out tmpMin, out tmpMax))
                 {
                     continue;
                 }
@@ -2744,7 +2743,7 @@ namespace MELRERO.Chart
         /// </summary>
         public void CopyDataAsText()
         {
-            MELRERO.Export.IExporter exporter = new TxtExporter();
+            IExporter exporter = new TxtExporter();
             if (SeriesList != null && SeriesList.Count > 0)
             {
                 List<IPointGetter> exports = new List<IPointGetter>(SeriesList.Count);
@@ -2771,8 +2770,8 @@ namespace MELRERO.Chart
 
                         try
                         {
-                            Clipboarders.Clear();
-                            Clipboarders.SetDataObject(result, true, 7, 200);
+                            Clipboard.Clear();
+                            Clipboard.SetDataObject(result, true, 7, 200);
                         }
                         catch (Exception ex)
                         {
@@ -2810,9 +2809,9 @@ namespace MELRERO.Chart
                 // The picture is scaled uniformly to fit inside the margins. For example, margins
                 // of 1020×770 and a 701×402 pane give factors 1.455 and 1.915. The smaller factor,
                 // 1.455, is used, for a printed size of about 1020×585.
-                float tmpWidth = rect.Width / Math.Abs(Pane.Rect.Width);
-                float tmpHeight = rect.Height / Math.Abs(Pane.Rect.Height);
-                float coefficient = Math.Min(tmpWidth, tmpHeight);
+                float widthFactor = rect.Width / Math.Abs(Pane.Rect.Width);
+                float heightFactor = rect.Height / Math.Abs(Pane.Rect.Height);
+                float coefficient = Math.Min(widthFactor, heightFactor);
                 RectangleF r2 = new RectangleF(e.MarginBounds.X, e.MarginBounds.Y, coefficient * Pane.Rect.Width,
                     coefficient * Math.Abs(Pane.Rect.Height));
                 e.Graphics.DrawImage(bmp, r2);
