@@ -139,15 +139,15 @@ namespace Rentator.Stepper.UI
             {
                 rowIndex = this.dgvRepers.SelectedRows[0].Index;
             }
-            int num = this.dgvRepers.FirstDisplayedScrollingRowIndex;
+            int firstDisplayedRow = this.dgvRepers.FirstDisplayedScrollingRowIndex;
             this.dgvRepers.Rows.Clear();
             this.dgvRepers.SuspendLayout();
             foreach (Node node in this._calibration.Nodes)
             {
-                int num2 = this.dgvRepers.Rows.Add(node, node.Step, node.Value);
+                int addedRow = this.dgvRepers.Rows.Add(node, node.Step, node.Value);
                 if (selPoint.Equals(node))
                 {
-                    rowIndex = num2;
+                    rowIndex = addedRow;
                 }
             }
             if (rowIndex >= 0 && rowIndex < this.dgvRepers.RowCount)
@@ -158,9 +158,9 @@ namespace Rentator.Stepper.UI
             {
                 this.dgvRepers.Rows[this.dgvRepers.RowCount - 1].Selected = true;
             }
-            if (num >= 0 && num < this.dgvRepers.RowCount)
+            if (firstDisplayedRow >= 0 && firstDisplayedRow < this.dgvRepers.RowCount)
             {
-                this.dgvRepers.FirstDisplayedScrollingRowIndex = num;
+                this.dgvRepers.FirstDisplayedScrollingRowIndex = firstDisplayedRow;
             }
             this.dgvRepers.ResumeLayout();
             this.ucChart.ShowCalibration(this._calibration, Color.Indigo);
@@ -179,7 +179,7 @@ namespace Rentator.Stepper.UI
         {
             // A node is matched on either field, so a step or value that already exists replaces
             // that node instead of adding a second one.
-            int num = this._calibration.Nodes.FindIndex(
+            int existingIndex = this._calibration.Nodes.FindIndex(
                 (p) => (Math.Abs(p.Value - (float)this.nudWl.Value) < 3e-45f)
                     || (p.Step == (float)this.nudPos.Value));
             Node node = new Node
@@ -187,13 +187,13 @@ namespace Rentator.Stepper.UI
                 Step = (int)this.nudPos.Value,
                 Value = (float)this.nudWl.Value
             };
-            if (num == -1)
+            if (existingIndex == -1)
             {
                 this._calibration.AddNode(node);
             }
             else
             {
-                this._calibration.Nodes[num] = node;
+                this._calibration.Nodes[existingIndex] = node;
             }
             // Points are kept in step order for the grid and the chart.
             this._calibration.Nodes.Sort((p1, p2) => p1.Step.CompareTo(p2.Step));
@@ -249,22 +249,22 @@ namespace Rentator.Stepper.UI
         private void SavePoints(string fileName)
         {
             if (File.Exists(fileName)) File.Delete(fileName);
-            using (StreamWriter sr = File.CreateText(fileName))
+            using (StreamWriter writer = File.CreateText(fileName))
             {
-                var csv = new CsvWriter(sr);
+                var csv = new CsvWriter(writer);
                 // The invariant culture writes '.' as the decimal mark on every locale. The ';'
                 // delimiter and the sep line let Excel split the columns.
                 csv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                 csv.Configuration.QuoteAllFields = true;
                 csv.Configuration.Delimiter = ";";
-                sr.WriteLine("sep=;");
+                writer.WriteLine("sep=;");
                 foreach (var point in this._calibration.Nodes)
                 {
                     csv.WriteField(point.Step);
                     csv.WriteField(point.Value);
                     csv.NextRecord();
                 }
-                sr.Flush();
+                writer.Flush();
             }
         }
 
@@ -287,10 +287,10 @@ namespace Rentator.Stepper.UI
                 bool csvMode = false;
                 using (var file = File.OpenText(fileName))
                 {
-                    var s = file.ReadLine();
-                    if (!String.IsNullOrEmpty(s))
+                    var firstLine = file.ReadLine();
+                    if (!String.IsNullOrEmpty(firstLine))
                     {
-                        csvMode = s.StartsWith("sep", StringComparison.OrdinalIgnoreCase);
+                        csvMode = firstLine.StartsWith("sep", StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 using (var file = File.OpenText(fileName))
