@@ -123,7 +123,7 @@ namespace Rentator.Stepper.UI
         {
             if (this.ucMotor1.Motor != null)
             {
-                this.nudPos.Value = (decimal)this.ucMotor1.Motor.CurrentPosition;
+                this.nudPos.Value = this.ucMotor1.Motor.CurrentPosition;
             }
         }
 
@@ -205,7 +205,7 @@ namespace Rentator.Stepper.UI
             if (this._calibration.NodeCount > 0
                 && MessageBox.Show(this, "Are you sure you want to delete selected point?",
                     "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)
-                    == System.Windows.Forms.DialogResult.Yes)
+                    == DialogResult.Yes)
             {
                 this._calibration.RemoveNode(this.SelectedPoint);
                 this.FillReperGrid();
@@ -218,7 +218,7 @@ namespace Rentator.Stepper.UI
                 return;
             if (MessageBox.Show(this, "Are you sure you want to delete ALL points?", "Warning",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)
-                == System.Windows.Forms.DialogResult.Yes)
+                == DialogResult.Yes)
             {
                 this._calibration.Nodes.Clear();
                 this.FillReperGrid();
@@ -231,7 +231,7 @@ namespace Rentator.Stepper.UI
                 "Are you sure you want to restore original points?",
                 "Warning", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) ==
-                System.Windows.Forms.DialogResult.Yes)
+                DialogResult.Yes)
             {
                 this._calibration = new AxisCalibration(this.Motor.Config.Calibration);
                 this.FillReperGrid();
