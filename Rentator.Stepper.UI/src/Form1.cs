@@ -666,7 +666,7 @@ namespace Rentator.Stepper.UI
 					mbc2.BoardName = tbBoardName.Text;
 					mbc2.BoardId = tbBoardId.Text;
 
-					mbc2.UsartCfg.Parity = (UsartParity)(byte)cmbParity.SelectedIndex;
+					mbc2.UsartCfg.Parity = (UsartParity)cmbParity.SelectedIndex;
 					mbc2.UsartCfg.SlaveAddress = (byte)nudSlaveAddress.Value;
 					mbc2.UsartCfg.BaudRate = (uint)nudBaudRate.Value;
 					mbc2.UsartCfg.Mode = (ushort)cmbUsartMode.SelectedIndex;
@@ -786,7 +786,7 @@ namespace Rentator.Stepper.UI
 					{
 						Address = (byte)nudSlaveAddress.Value,
 						BaudRate = (int)nudBaudRate.Value,
-						Parity = (UsartParity)(byte)cmbParity.SelectedIndex,
+						Parity = (UsartParity)cmbParity.SelectedIndex,
 						Mode = (ushort)cmbUsartMode.SelectedIndex
 					},
 					Motors = new List<AxisConfigV2>(mbc.MotorCount)
