@@ -1090,8 +1090,8 @@ namespace Rentator.Stepper.UI
 
 				foreach (TabPage page in tabControl1.TabPages)
 				{
-					var ucAxisControl2 = page.Controls[0] as UcAxisControlV1;
-					ucAxisControl2?.BindConfig();
+					var ucAxisControl1 = page.Controls[0] as UcAxisControlV1;
+					ucAxisControl1?.BindConfig();
 				}
 			}
 			catch (Exception ex)
