@@ -210,9 +210,8 @@ namespace Rentator.Stepper.UI
                         / (x[i + 1] - x[i - 1]);
                     // Zero when the two slopes differ in sign; otherwise capped by both slopes and
                     // half the weighted slope p.
-                    m[i] = (float)(
-                        (Math.Sign(delta[i - 1]) + Math.Sign(md))
-                        * Math.Min(Math.Abs(delta[i - 1]), Math.Min(Math.Abs(md), 0.5f * Math.Abs(p))));
+                    m[i] = (Math.Sign(delta[i - 1]) + Math.Sign(md))
+                        * Math.Min(Math.Abs(delta[i - 1]), Math.Min(Math.Abs(md), 0.5f * Math.Abs(p)));
                 }
                 else
                 {
