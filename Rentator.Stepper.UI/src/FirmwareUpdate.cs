@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using Rentator.Stepper;
 using OpenTK;
 using Newtonsoft.Json;
-using STD = System.Double;
 using static System.Math;
 
 namespace Rentator.Stepper.UI
