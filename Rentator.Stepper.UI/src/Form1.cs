@@ -666,7 +666,7 @@ namespace Rentator.Stepper.UI
 					mbc2.BoardName = tbBoardName.Text;
 					mbc2.BoardId = tbBoardId.Text;
 
-					mbc2.UsartCfg.Parity = (UsartParity)(byte)cmbParity.SelectedIndex;
+					mbc2.UsartCfg.Parity = (UsartParity)cmbParity.SelectedIndex;
 					mbc2.UsartCfg.SlaveAddress = (byte)nudSlaveAddress.Value;
 					mbc2.UsartCfg.BaudRate = (uint)nudBaudRate.Value;
 					mbc2.UsartCfg.Mode = (ushort)cmbUsartMode.SelectedIndex;
@@ -786,7 +786,7 @@ namespace Rentator.Stepper.UI
 					{
 						Address = (byte)nudSlaveAddress.Value,
 						BaudRate = (int)nudBaudRate.Value,
-						Parity = (UsartParity)(byte)cmbParity.SelectedIndex,
+						Parity = (UsartParity)cmbParity.SelectedIndex,
 						Mode = (ushort)cmbUsartMode.SelectedIndex
 					},
 					Motors = new List<AxisConfigV2>(mbc.MotorCount)
@@ -1090,8 +1090,8 @@ namespace Rentator.Stepper.UI
 
 				foreach (TabPage page in tabControl1.TabPages)
 				{
-					var ucAxisControl2 = page.Controls[0] as UcAxisControlV1;
-					ucAxisControl2?.BindConfig();
+					var ucAxisControl1 = page.Controls[0] as UcAxisControlV1;
+					ucAxisControl1?.BindConfig();
 				}
 			}
 			catch (Exception ex)
