@@ -1,5 +1,4 @@
 using System;
-using Rentator.Stepper.MotorControllerRentatorV2.Commands;
 
 namespace Rentator.Stepper.MotorControllerRentatorV1.Commands
 {

@@ -1,5 +1,3 @@
-using Rentator.Stepper.MotorControllerRentatorV1;
-
 namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 {
     /// <summary>
