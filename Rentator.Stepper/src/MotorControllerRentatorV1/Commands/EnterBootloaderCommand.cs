@@ -18,7 +18,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1.Commands
                 var t = new Sm5DcTransport {Transport = transport};
                 t.Prepare();
                 // Command byte 0x10 is the only payload, which is why SendData stays empty.
-                t.SendByte(0x10);
+                t.SendByte((byte)Cmd.EnterBootloader);
                 if (!t.Finish())
                 {
                     return IsExecutedOk = false;

@@ -14,7 +14,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x24);
+            t.SendByte((byte)Cmd.ClbrGetMode);
             t.SendByte((byte)_axisId);
         }
     }

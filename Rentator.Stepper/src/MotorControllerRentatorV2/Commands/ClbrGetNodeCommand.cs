@@ -27,7 +27,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x22);
+            t.SendByte((byte)Cmd.ClbrGetNode);
             t.SendByte((byte)_axisId);
             t.SendByte((byte)_nodeIdx);
             t.SendByte((byte)_nodeCount);

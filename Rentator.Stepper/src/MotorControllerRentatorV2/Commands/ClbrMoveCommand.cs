@@ -15,7 +15,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x25);
+            t.SendByte((byte)Cmd.ClbrMove);
             t.SendByte((byte)_axisId);
             // The target is sent as a 4-byte float.
             t.SendFloat(_target);

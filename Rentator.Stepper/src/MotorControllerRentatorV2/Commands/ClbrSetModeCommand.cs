@@ -24,7 +24,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x23);
+            t.SendByte((byte)Cmd.ClbrSetMode);
             t.SendByte((byte)_axisId);
             // The count fits in one byte because it is capped at 100.
             t.SendByte((byte)_nodeCount);

@@ -20,7 +20,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
                 // Sends the bare opcode itself instead of using SendData, which stays empty.
                 var t = new Sm5DcTransport { Transport = transport };
                 t.Prepare();
-                t.SendByte(0x10);
+                t.SendByte((byte)Cmd.EnterBootloader);
                 if (!t.Finish())
                 {
                     IsExecutedOk = false;

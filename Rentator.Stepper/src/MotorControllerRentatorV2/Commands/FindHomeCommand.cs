@@ -15,7 +15,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x0f);
+            t.SendByte((byte)Cmd.FindHome);
             t.SendByte((byte)_axisId);
         }
     }

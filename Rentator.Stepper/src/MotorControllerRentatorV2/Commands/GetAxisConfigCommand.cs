@@ -15,7 +15,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x03);
+            t.SendByte((byte)Cmd.GetAxisCfg);
             t.SendByte((byte)AxisId);
         }
     }

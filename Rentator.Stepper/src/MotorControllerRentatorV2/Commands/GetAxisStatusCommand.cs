@@ -15,7 +15,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x0A);
+            t.SendByte((byte)Cmd.GetAxisStatus);
             t.SendByte((byte)AxisId);
         }
     }

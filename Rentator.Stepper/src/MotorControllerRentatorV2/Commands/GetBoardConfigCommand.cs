@@ -8,7 +8,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
     {
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x28);
+            t.SendByte((byte)Cmd.GetBoardConfig);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
     {
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x27);
+            t.SendByte((byte)Cmd.GetBoardStatus);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
     {
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x18); // получить состояние 5В на выходе платы
+            t.SendByte((byte)Cmd.GetExt5V); // получить состояние 5В на выходе платы
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
     {
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x00);
+            t.SendByte((byte)Cmd.GetVer);
         }
     }
 }

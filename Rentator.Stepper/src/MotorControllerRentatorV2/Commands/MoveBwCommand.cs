@@ -20,7 +20,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
             //0x06 – move_bw
             //0x05 – move_fw
 
-            t.SendByte(0x06);// move reverse
+            t.SendByte((byte)Cmd.MoveBw);// move reverse
             t.SendByte((byte)_axisId);
             // The step count is sent as 4 bytes.
             t.SendInt(_steps);

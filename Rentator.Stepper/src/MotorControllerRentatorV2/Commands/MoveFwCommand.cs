@@ -16,7 +16,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x05);// move forward
+            t.SendByte((byte)Cmd.MoveFw);// move forward
             t.SendByte((byte)_axisId);
             // The step count is sent as 4 bytes.
             t.SendInt(_steps);

@@ -18,7 +18,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x0c);
+            t.SendByte((byte)Cmd.Power);
             t.SendByte((byte)_axisId);
             // On is sent as 1, off as 0.
             t.SendByte((byte)(_isOn ? 0x01 : 0x00));

@@ -17,7 +17,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x04);
+            t.SendByte((byte)Cmd.ReadReg);
             t.SendByte(_axisIdx);
             t.SendByte(_regAddr);
         }

@@ -17,7 +17,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
         protected override void SendData(Sm5DcTransport t)
         {
             // Fields: 2-byte address, then a 1-byte length, so at most 255 bytes per request.
-            t.SendByte(0x1F);
+            t.SendByte((byte)Cmd.ReadRom);
             t.SendShort(_address);
             t.SendByte(_size);
         }

@@ -16,7 +16,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x26);
+            t.SendByte((byte)Cmd.Rotate);
             t.SendByte((byte)_axisId);
             // The direction enum value is sent as a single byte.
             t.SendByte((byte)_dir);

@@ -19,7 +19,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(2);
+            t.SendByte((byte)Cmd.SetAxisCfg);
             // Axes are numbered from 1 in AxisId but the wire index starts at 0, so axis 1 is sent
             // as 0.
             t.SendByte((byte) (_chnId - 1));

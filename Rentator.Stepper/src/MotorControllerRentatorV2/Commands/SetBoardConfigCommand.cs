@@ -21,7 +21,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x29); // set_board_config
+            t.SendByte((byte)Cmd.SetBoardConfig); // set_board_config
             // данные :
             t.SendStr(_name, 24);//– строка до 24 байтов (имя платы, настраиваемый параметр)
             t.SendStr(_id, 24); // – строка до 24 байтов (ID платы, настраиваемый параметр)

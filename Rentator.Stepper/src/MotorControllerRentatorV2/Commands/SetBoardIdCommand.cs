@@ -16,7 +16,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x19);
+            t.SendByte((byte)Cmd.SetBoardId);
             // The width matches the id field of SetBoardConfigCommand.
             t.SendStr(_id, 24);
         }

@@ -16,7 +16,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x1a);
+            t.SendByte((byte)Cmd.SetBoardName);
 
             // The field width must match the 24 bytes the axis and board config replies use.
             t.SendStr(_name, 24);

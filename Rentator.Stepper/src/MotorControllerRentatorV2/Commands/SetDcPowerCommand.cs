@@ -17,7 +17,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x1b);
+            t.SendByte((byte)Cmd.SetDcPower);
             t.SendByte((byte)_axisId);
 
             t.SendByte(_dcPowerPercent);

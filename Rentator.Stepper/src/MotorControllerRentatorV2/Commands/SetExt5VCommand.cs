@@ -9,7 +9,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x11);
+            t.SendByte((byte)Cmd.SetExt5V);
             // On is sent as 1, off as 0.
             t.SendByte(_onOrOff ? (byte)1 : (byte)0);
         }

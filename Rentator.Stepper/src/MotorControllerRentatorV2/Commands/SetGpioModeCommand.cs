@@ -14,7 +14,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x12);
+            t.SendByte((byte)Cmd.SetGpioMode);
             // Each bit in the mask selects the direction of one pin.
             t.SendByte(_inOutMask);
         }

@@ -17,7 +17,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x0d);
+            t.SendByte((byte)Cmd.SetCurSpeed);
             t.SendByte((byte)_axisId);
 
             // The speed is sent as a 2-byte value, matching the ushort field in the config reply.

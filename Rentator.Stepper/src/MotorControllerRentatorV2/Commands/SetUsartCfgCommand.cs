@@ -14,7 +14,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x1c);
+            t.SendByte((byte)Cmd.SetUsartConfig);
 
             // The field order and widths match the tail of SetBoardConfigCommand: 1, 1, 4, 2
             // bytes.

@@ -15,7 +15,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x0b);
+            t.SendByte((byte)Cmd.Stop);
             t.SendByte((byte)_axisId);
         }
     }

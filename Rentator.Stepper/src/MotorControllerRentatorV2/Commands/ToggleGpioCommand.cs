@@ -14,7 +14,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x16);
+            t.SendByte((byte)Cmd.ToggleGpio);
             t.SendByte(_mask);
         }
     }

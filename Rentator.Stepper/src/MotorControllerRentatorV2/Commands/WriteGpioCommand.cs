@@ -16,7 +16,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x14);
+            t.SendByte((byte)Cmd.WriteGpio);
             t.SendByte(_mask);
             // The mask is sent before the bits.
             t.SendByte(_bits);

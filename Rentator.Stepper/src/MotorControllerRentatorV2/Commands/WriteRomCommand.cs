@@ -20,7 +20,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2.Commands
 
         protected override void SendData(Sm5DcTransport t)
         {
-            t.SendByte(0x20);
+            t.SendByte((byte)Cmd.WriteRom);
             t.SendShort(_address);
             // The length is one byte, so a block is at most 255 bytes; data must hold index +
             // count bytes.
