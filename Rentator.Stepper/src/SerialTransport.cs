@@ -289,13 +289,13 @@ namespace Rentator.Stepper
                     // The port is usable only while its name appears in UsbDeviceWatcher.ComPorts.
                     // If it is still open but no longer listed, it is closed here; an unlisted
                     // port returns false and clears the connected flag.
-                    bool isOpened = UsbDeviceWatcher.ComPorts.Any(x => x == PortName);
-                    if (_port.IsOpen && !isOpened)
+                    bool isListed = UsbDeviceWatcher.ComPorts.Any(x => x == PortName);
+                    if (_port.IsOpen && !isListed)
                     {
                         Disconnect();
                     }
 
-                    if (!isOpened)
+                    if (!isListed)
                     {
                         _isConnected = false;
                         return false;

@@ -268,10 +268,10 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
 
             // A negative steps value wraps to a large uint when cast, so callers pass only
             // magnitudes.
-            var statCmd = new MoveFwCommand((uint)steps, axisId);
+            var cmd = new MoveFwCommand((uint)steps, axisId);
             ExecuteWithDevice(transport =>
                                   {
-                                      statCmd.Execute(transport);
+                                      cmd.Execute(transport);
                                   });
         }
 
@@ -281,8 +281,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
              {
                  Log.Debug(string.Format("MoveBackward, SN = {0}, ChnId = {1}, steps = {2}", BoardName, Motors[axisId].Name, steps));
              }
-            var statCmd = new MoveBwCommand((uint) steps, axisId);
-            ExecuteWithDevice(transport => { statCmd.Execute(transport); });
+            var cmd = new MoveBwCommand((uint) steps, axisId);
+            ExecuteWithDevice(transport => { cmd.Execute(transport); });
         }
 
         public override bool Stop(AxisId axisId)
@@ -291,10 +291,10 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
             {
                 Log.Debug("Stop, SN = " + BoardName + ", ChnId = " + Motors[axisId].Name);
             }
-            var statCmd = new StopCommand(axisId);
-            ExecuteWithDevice(transport => { statCmd.Execute(transport); });
+            var cmd = new StopCommand(axisId);
+            ExecuteWithDevice(transport => { cmd.Execute(transport); });
             // The result is read after the session ends and reflects the state after Execute.
-            return statCmd.IsExecutedOk;
+            return cmd.IsExecutedOk;
         }
 
 

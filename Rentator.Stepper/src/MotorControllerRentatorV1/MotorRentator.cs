@@ -292,13 +292,13 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
 
             MotorBoard.ExecuteWithDevice(transport =>
             {
-                var cfgCmd = new ReadRegCommand(AxisId, regAddr);
-                cfgCmd.Executed += (sender, args) =>
+                var cmd = new ReadRegCommand(AxisId, regAddr);
+                cmd.Executed += (sender, args) =>
                 {
-                    var cmdBuff = cfgCmd.Buffer;
-                    regVal = BufUtil.ReadUint(cfgCmd.Buffer, 1);
+                    var cmdBuff = cmd.Buffer;
+                    regVal = BufUtil.ReadUint(cmd.Buffer, 1);
                 };
-                cfgCmd.Execute(transport);
+                cmd.Execute(transport);
             });
 
             return regVal;

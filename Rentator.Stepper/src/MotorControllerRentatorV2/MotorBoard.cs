@@ -169,19 +169,19 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         {
             // Speed is not sent, and a negative step count wraps to a large unsigned value when
             // cast.
-            var statCmd = new Commands.MoveFwCommand((uint)steps, axisId);
+            var cmd = new Commands.MoveFwCommand((uint)steps, axisId);
             this.ExecuteWithDevice(delegate(SerialTransport transport)
             {
-                statCmd.Execute(transport);
+                cmd.Execute(transport);
             });
         }
 
         public override void MoveBackward(AxisId axisId, int steps, int speed)
         {
-            var statCmd = new Commands.MoveBwCommand((uint)steps, axisId);
+            var cmd = new Commands.MoveBwCommand((uint)steps, axisId);
             this.ExecuteWithDevice(delegate(SerialTransport transport)
             {
-                statCmd.Execute(transport);
+                cmd.Execute(transport);
             });
         }
 
@@ -324,14 +324,14 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
             });
         }
 
-        public override void SetBoardName(string id)
+        public override void SetBoardName(string name)
         {
-            var cmd = new Commands.SetBoardNameCommand(id, this);
+            var cmd = new Commands.SetBoardNameCommand(name, this);
             cmd.Executed += delegate(object sender, MotorCommandExecutedEventArgs args)
             {
                 if (args.IsExecutedOk)
                 {
-                    this.BoardName = id.Length <= 24 ? id : id.Substring(0, 24);
+                    this.BoardName = name.Length <= 24 ? name : name.Substring(0, 24);
                 }
             };
             this.ExecuteWithDevice(delegate(SerialTransport transport)

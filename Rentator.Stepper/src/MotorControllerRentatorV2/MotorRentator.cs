@@ -320,8 +320,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
 
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new SetDcPowerCommand(dcPowerPercent, AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new SetDcPowerCommand(dcPowerPercent, AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -335,8 +335,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
 
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new SetSpeedCommand(speed, AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new SetSpeedCommand(speed, AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -354,8 +354,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
             var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new FindHomeCommand(AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new FindHomeCommand(AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -364,8 +364,8 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
             var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new PowerMotorCommand(isOn, AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new PowerMotorCommand(isOn, AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -379,13 +379,13 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
             uint regVal = 0;
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new ReadRegCommand(AxisId, regAddr);
-                cfgCmd.Executed += (sender, args) =>
+                var cmd = new ReadRegCommand(AxisId, regAddr);
+                cmd.Executed += (sender, args) =>
                 {
-                    var buf = cfgCmd.Buffer;
+                    var buf = cmd.Buffer;
                     regVal = BufUtil.ReadUint(buf, 1);
                 };
-                cfgCmd.Execute(t);
+                cmd.Execute(t);
             });
             return regVal;
         }
@@ -463,15 +463,15 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
                 return;
             }
 
-            var cmd = getClbrCmd.Buffer;
+            var buffer = getClbrCmd.Buffer;
             var offset = 1;
 
             // The node count is one byte after the leading reply byte, followed by the method
             // byte.
-            var nNodesTotal = BufUtil.ReadByte(cmd, offset);
+            var nNodesTotal = BufUtil.ReadByte(buffer, offset);
             offset += 1;
 
-            var method = (CalibrationMethod)BufUtil.ReadByte(cmd, offset);
+            var method = (CalibrationMethod)BufUtil.ReadByte(buffer, offset);
             Config.Calibration.Method = method;
             
             var portions = nNodesTotal / 20;

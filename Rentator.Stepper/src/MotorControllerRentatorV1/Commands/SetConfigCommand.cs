@@ -26,20 +26,20 @@ namespace Rentator.Stepper.MotorControllerRentatorV1.Commands
             t.SendStr(_cfg.AxisName, 24);
             // Packed flags: bits 0-4 are booleans, SwitchSource sits at bits 5-7, StepDivisor at
             // 8-10, ReferenceSwitch1 at 11-12 and ReferenceSwitch2 at 13-14.
-            uint f1 = 0;
-            f1 |= _cfg.IsDcMotor ? (uint)1 << 0 : 0;
-            f1 |= _cfg.IsDirectionInverted ? (uint)1 << 1 : 0;
-            f1 |= _cfg.ATrigger ? (uint)1 << 2 : 0;
-            f1 |= _cfg.BTrigger ? (uint)1 << 3 : 0;
-            f1 |= _cfg.CTrigger ? (uint)1 << 4 : 0;
+            uint flags = 0;
+            flags |= _cfg.IsDcMotor ? (uint)1 << 0 : 0;
+            flags |= _cfg.IsDirectionInverted ? (uint)1 << 1 : 0;
+            flags |= _cfg.ATrigger ? (uint)1 << 2 : 0;
+            flags |= _cfg.BTrigger ? (uint)1 << 3 : 0;
+            flags |= _cfg.CTrigger ? (uint)1 << 4 : 0;
             // SwitchSource fills three bits (A=4, B=2, C=1), so A|C packs as 5<<5 = 0xA0.
-            f1 |= (uint)_cfg.SwitchSource << 5;
+            flags |= (uint)_cfg.SwitchSource << 5;
             // StepDivisor uses three bits; S16 (4) becomes 0x400.
-            f1 |= (uint)_cfg.StepDivisor << 8;
+            flags |= (uint)_cfg.StepDivisor << 8;
             // Each reference switch field gets two bits, enough for None through C (0-3).
-            f1 |= (uint)_cfg.ReferenceSwitch1 << 11;
-            f1 |= (uint)_cfg.ReferenceSwitch2 << 13;
-            t.SendInt(f1);
+            flags |= (uint)_cfg.ReferenceSwitch1 << 11;
+            flags |= (uint)_cfg.ReferenceSwitch2 << 13;
+            t.SendInt(flags);
 
             // Field order must match the board's layout exactly; each value below is a 32-bit
             // integer.

@@ -6,21 +6,21 @@ namespace Rentator.Stepper.MotorControllerRentatorV1.Commands
     class SetGroupCommand : RentatorMotorCommand
     {
         private readonly MotorBoardRentator _board;
-        private string _id;
+        private string _name;
 
         /// <summary>
         /// The board reference is stored here, but SendData never reads it.
         /// </summary>
-        public SetGroupCommand(string id, MotorBoardRentator board)
+        public SetGroupCommand(string name, MotorBoardRentator board)
         {
             _board = board;
-            _id = id;
+            _name = name;
         }
 
         protected override void SendData(Sm5DcTransport t)
         {
             t.SendByte((byte) Cmd.SetGroup);
-            t.SendStr(_id, 24);
+            t.SendStr(_name, 24);
         }
     }
 }
