@@ -112,7 +112,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
                                                  var chnCount = (int)(cmdCount.Buffer[1]);
                                                  for (int i = 0; i < chnCount; i++)
                                                  {
-                                                     var key = (AxisId) (byte) (i + 1);
+                                                     var key = (AxisId) (i + 1);
                                                      var motor = new MotorRentator(this, key);
                                                      _motors.TryAdd(key, motor);
                                                  }
@@ -339,7 +339,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
                                 {
                                     if (args.IsExecutedOk)
                                     {
-                                        res = (byte) (cmd.Buffer[1]);
+                                        res = cmd.Buffer[1];
                                     }
                                 };
             ExecuteWithDevice(transport => cmd.Execute(transport));
@@ -363,7 +363,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
                                 {
                                     if (args.IsExecutedOk)
                                     {
-                                        res = (byte) (cmd.Buffer[1]);
+                                        res = cmd.Buffer[1];
                                     }
                                 };
             ExecuteWithDevice(transport => cmd.Execute(transport));

@@ -198,8 +198,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
             uint pos = BufUtil.ReadUint(buffer, offset); offset += 4;
             // The position is reinterpreted as signed, so 0xFFFFFFFF becomes -1.
             Status.Pos = (int)pos;
-            uint elPos = (uint)BufUtil.ReadUshort(buffer, offset); offset += 2;
-            Status.ElectricalPosition = (ushort)(elPos);
+            Status.ElectricalPosition = BufUtil.ReadUshort(buffer, offset); offset += 2;
 
             IsOnline = Status.IsOnline;
 
@@ -295,7 +294,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
                 var cmd = new ReadRegCommand(AxisId, regAddr);
                 cmd.Executed += (sender, args) =>
                 {
-                    var cmdBuff = cmd.Buffer;
                     regVal = BufUtil.ReadUint(cmd.Buffer, 1);
                 };
                 cmd.Execute(transport);

@@ -241,13 +241,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
                 if (MotorBoard.MajorVersion >= 1 ||
                     (MotorBoard.MajorVersion == 0 && MotorBoard.MinorVersion >= 94))
                 {
-                    ushort stg = BufUtil.ReadUshort(buffer, idx);
+                    Status.StgValue = BufUtil.ReadUshort(buffer, idx);
                     idx += 2;
-                    Status.StgValue = stg;
 
-                    float unit = BufUtil.ReadFloat(buffer, idx);
+                    Status.CalibrPos = BufUtil.ReadFloat(buffer, idx);
                     idx += 4;
-                    Status.CalibrPos = unit;
 
                     // The trailing 2 bytes are read and discarded.
                     BufUtil.ReadUshort(buffer, idx);
@@ -382,8 +380,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
                 var cmd = new ReadRegCommand(AxisId, regAddr);
                 cmd.Executed += (sender, args) =>
                 {
-                    var buf = cmd.Buffer;
-                    regVal = BufUtil.ReadUint(buf, 1);
+                    regVal = BufUtil.ReadUint(cmd.Buffer, 1);
                 };
                 cmd.Execute(t);
             });
@@ -471,8 +468,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
             var nNodesTotal = BufUtil.ReadByte(buffer, offset);
             offset += 1;
 
-            var method = (CalibrationMethod)BufUtil.ReadByte(buffer, offset);
-            Config.Calibration.Method = method;
+            Config.Calibration.Method = (CalibrationMethod)BufUtil.ReadByte(buffer, offset);
             
             var portions = nNodesTotal / 20;
             var lastPart = nNodesTotal % 20;
