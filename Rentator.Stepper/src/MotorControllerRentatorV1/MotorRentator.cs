@@ -236,8 +236,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
         /// </summary>
         public void LoadConfig()
         {
-            var board = (MotorBoardRentator)MotorBoard;
-
             MotorBoard.ExecuteWithDevice(transport =>
             {
                 var cfgCmd = new GetConfigCommand(AxisId);
@@ -267,13 +265,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
 
         public void ResetPos()
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(transport => new ResetPosCommand(AxisId).Execute(transport));
         }
 
         public void Power(bool isOn)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(transport => new PowerMotorCommand(isOn, AxisId).Execute(transport));
         }
 
@@ -285,8 +281,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
         /// </summary>
         public uint ReadReg(byte regAddr)
         {
-            var board = (MotorBoardRentator)MotorBoard;
-
             uint regVal = default(uint);
 
             MotorBoard.ExecuteWithDevice(transport =>

@@ -283,7 +283,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public void LoadConfig()
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
                 var cfgCmd = new GetAxisConfigCommand(AxisId);
@@ -314,7 +313,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         public void SetDcPower(byte dcPowerPercent)
         {
             Config.DcPower = dcPowerPercent;
-            var board = (MotorBoardRentator)MotorBoard;
 
             MotorBoard.ExecuteWithDevice(t =>
             {
@@ -329,7 +327,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         public void SetSpeed(ushort speed)
         {
             Config.Speed = speed;
-            var board = (MotorBoardRentator)MotorBoard;
 
             MotorBoard.ExecuteWithDevice(t =>
             {
@@ -349,7 +346,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public void ResetPos()
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
                 var cmd = new FindHomeCommand(AxisId);
@@ -359,7 +355,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
 
         public void Power(bool isOn)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
                 var cmd = new PowerMotorCommand(isOn, AxisId);
@@ -373,7 +368,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public uint ReadReg(byte regAddr)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             uint regVal = 0;
             MotorBoard.ExecuteWithDevice(t =>
             {
@@ -399,7 +393,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public void SetCalibration(IList<Node> nodes, CalibrationMethod method)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
                 // The mode command throws for more than 100 nodes, because the board holds at most
