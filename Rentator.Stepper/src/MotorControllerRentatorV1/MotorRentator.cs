@@ -198,8 +198,7 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
             uint pos = BufUtil.ReadUint(buffer, offset); offset += 4;
             // The position is reinterpreted as signed, so 0xFFFFFFFF becomes -1.
             Status.Pos = (int)pos;
-            uint elPos = (uint)BufUtil.ReadUshort(buffer, offset); offset += 2;
-            Status.ElectricalPosition = (ushort)(elPos);
+            Status.ElectricalPosition = BufUtil.ReadUshort(buffer, offset); offset += 2;
 
             IsOnline = Status.IsOnline;
 
@@ -237,8 +236,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
         /// </summary>
         public void LoadConfig()
         {
-            var board = (MotorBoardRentator)MotorBoard;
-
             MotorBoard.ExecuteWithDevice(transport =>
             {
                 var cfgCmd = new GetConfigCommand(AxisId);
@@ -268,13 +265,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
 
         public void ResetPos()
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(transport => new ResetPosCommand(AxisId).Execute(transport));
         }
 
         public void Power(bool isOn)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(transport => new PowerMotorCommand(isOn, AxisId).Execute(transport));
         }
 
@@ -286,19 +281,16 @@ namespace Rentator.Stepper.MotorControllerRentatorV1
         /// </summary>
         public uint ReadReg(byte regAddr)
         {
-            var board = (MotorBoardRentator)MotorBoard;
-
             uint regVal = default(uint);
 
             MotorBoard.ExecuteWithDevice(transport =>
             {
-                var cfgCmd = new ReadRegCommand(AxisId, regAddr);
-                cfgCmd.Executed += (sender, args) =>
+                var cmd = new ReadRegCommand(AxisId, regAddr);
+                cmd.Executed += (sender, args) =>
                 {
-                    var cmdBuff = cfgCmd.Buffer;
-                    regVal = BufUtil.ReadUint(cfgCmd.Buffer, 1);
+                    regVal = BufUtil.ReadUint(cmd.Buffer, 1);
                 };
-                cfgCmd.Execute(transport);
+                cmd.Execute(transport);
             });
 
             return regVal;

@@ -241,13 +241,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
                 if (MotorBoard.MajorVersion >= 1 ||
                     (MotorBoard.MajorVersion == 0 && MotorBoard.MinorVersion >= 94))
                 {
-                    ushort stg = BufUtil.ReadUshort(buffer, idx);
+                    Status.StgValue = BufUtil.ReadUshort(buffer, idx);
                     idx += 2;
-                    Status.StgValue = stg;
 
-                    float unit = BufUtil.ReadFloat(buffer, idx);
+                    Status.CalibrPos = BufUtil.ReadFloat(buffer, idx);
                     idx += 4;
-                    Status.CalibrPos = unit;
 
                     // The trailing 2 bytes are read and discarded.
                     BufUtil.ReadUshort(buffer, idx);
@@ -285,7 +283,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public void LoadConfig()
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
                 var cfgCmd = new GetAxisConfigCommand(AxisId);
@@ -316,12 +313,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         public void SetDcPower(byte dcPowerPercent)
         {
             Config.DcPower = dcPowerPercent;
-            var board = (MotorBoardRentator)MotorBoard;
 
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new SetDcPowerCommand(dcPowerPercent, AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new SetDcPowerCommand(dcPowerPercent, AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -331,12 +327,11 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         public void SetSpeed(ushort speed)
         {
             Config.Speed = speed;
-            var board = (MotorBoardRentator)MotorBoard;
 
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new SetSpeedCommand(speed, AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new SetSpeedCommand(speed, AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -351,21 +346,19 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public void ResetPos()
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new FindHomeCommand(AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new FindHomeCommand(AxisId);
+                cmd.Execute(t);
             });
         }
 
         public void Power(bool isOn)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new PowerMotorCommand(isOn, AxisId);
-                cfgCmd.Execute(t);
+                var cmd = new PowerMotorCommand(isOn, AxisId);
+                cmd.Execute(t);
             });
         }
 
@@ -375,17 +368,15 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public uint ReadReg(byte regAddr)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             uint regVal = 0;
             MotorBoard.ExecuteWithDevice(t =>
             {
-                var cfgCmd = new ReadRegCommand(AxisId, regAddr);
-                cfgCmd.Executed += (sender, args) =>
+                var cmd = new ReadRegCommand(AxisId, regAddr);
+                cmd.Executed += (sender, args) =>
                 {
-                    var buf = cfgCmd.Buffer;
-                    regVal = BufUtil.ReadUint(buf, 1);
+                    regVal = BufUtil.ReadUint(cmd.Buffer, 1);
                 };
-                cfgCmd.Execute(t);
+                cmd.Execute(t);
             });
             return regVal;
         }
@@ -402,7 +393,6 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
         /// </summary>
         public void SetCalibration(IList<Node> nodes, CalibrationMethod method)
         {
-            var board = (MotorBoardRentator)MotorBoard;
             MotorBoard.ExecuteWithDevice(t =>
             {
                 // The mode command throws for more than 100 nodes, because the board holds at most
@@ -463,16 +453,15 @@ namespace Rentator.Stepper.MotorControllerRentatorV2
                 return;
             }
 
-            var cmd = getClbrCmd.Buffer;
+            var buffer = getClbrCmd.Buffer;
             var offset = 1;
 
             // The node count is one byte after the leading reply byte, followed by the method
             // byte.
-            var nNodesTotal = BufUtil.ReadByte(cmd, offset);
+            var nNodesTotal = BufUtil.ReadByte(buffer, offset);
             offset += 1;
 
-            var method = (CalibrationMethod)BufUtil.ReadByte(cmd, offset);
-            Config.Calibration.Method = method;
+            Config.Calibration.Method = (CalibrationMethod)BufUtil.ReadByte(buffer, offset);
             
             var portions = nNodesTotal / 20;
             var lastPart = nNodesTotal % 20;
