@@ -775,17 +775,17 @@ namespace Rentator.Stepper.UI
         {
             // Red when the fault is reported, black otherwise. cbOverHeat uses the same colours
             // and cbUndervoltage uses OrangeRed.
-            cbOverCurrent.ForeColor = cbOverCurrent.Checked ? System.Drawing.Color.Red : System.Drawing.Color.Black;
+            cbOverCurrent.ForeColor = cbOverCurrent.Checked ? Color.Red : Color.Black;
         }
 
         private void cbOverHeat_CheckedChanged(object sender, EventArgs e)
         {
-            cbOverHeat.ForeColor = cbOverHeat.Checked ? System.Drawing.Color.Red : System.Drawing.Color.Black;
+            cbOverHeat.ForeColor = cbOverHeat.Checked ? Color.Red : Color.Black;
         }
 
         private void cbUndervoltage_CheckedChanged(object sender, EventArgs e)
         {
-            cbUndervoltage.ForeColor = cbUndervoltage.Checked ? System.Drawing.Color.OrangeRed : System.Drawing.Color.Black;
+            cbUndervoltage.ForeColor = cbUndervoltage.Checked ? Color.OrangeRed : Color.Black;
         }
 
         public void Localize()
