@@ -365,14 +365,14 @@ namespace Rentator.Stepper.UI
         {
             if (Axis == null) return;
             
-            AxisConfig tempConfig = Axis.Config;
+            AxisConfig cfg = Axis.Config;
 
-            tbName.Text = tempConfig.AxisName;
+            tbName.Text = cfg.AxisName;
 
             // Indexes follow the cmbMicrostep items "Full", "1/2", "1/4", "1/8", "1/16".
             // btnSaveConfig_Click maps them back the same way, and an unknown divisor shows as
             // Full.
-            switch(tempConfig.StepDivisor)
+            switch(cfg.StepDivisor)
             {
                 case StepDivisor.FULL: cmbMicrostep.SelectedIndex = 0; break;
                 case StepDivisor.Half: cmbMicrostep.SelectedIndex = 1; break;
@@ -403,66 +403,66 @@ namespace Rentator.Stepper.UI
                 nudRefCurrent.Increment = 0.4M;
             }
 
-            cbIsInverted.Checked = tempConfig.IsDirectionInverted;
+            cbIsInverted.Checked = cfg.IsDirectionInverted;
             // Index 0 is "DC" and 1 is "Stepper". Setting the index raises
             // cmbMotorType_SelectedIndexChanged, which enables or disables the stepper-only
             // controls.
-            cmbMotorType.SelectedIndex = tempConfig.IsDcMotor ? 0 : 1;
+            cmbMotorType.SelectedIndex = cfg.IsDcMotor ? 0 : 1;
             // Bound first with raw values. For L6470 the five current fields are overwritten
             // below, so their clamped raw values never survive.
-            Set(nudAcc, tempConfig.Acceleration);
-            Set(nudAccCurrent, tempConfig.AccelerationCurrent);
-            Set(nudDec, tempConfig.Deceleration);
-            Set(nudDecCurrent, tempConfig.DecelerationCurrent);
-            Set(nudHoldCurrent, tempConfig.HoldCurrent);
-            Set(nudRunCurrent, tempConfig.RunCurrent);
-            Set(nudSpeed, tempConfig.Speed);
-            Set(nudMinSpeed, tempConfig.MinSpeed);
+            Set(nudAcc, cfg.Acceleration);
+            Set(nudAccCurrent, cfg.AccelerationCurrent);
+            Set(nudDec, cfg.Deceleration);
+            Set(nudDecCurrent, cfg.DecelerationCurrent);
+            Set(nudHoldCurrent, cfg.HoldCurrent);
+            Set(nudRunCurrent, cfg.RunCurrent);
+            Set(nudSpeed, cfg.Speed);
+            Set(nudMinSpeed, cfg.MinSpeed);
 
-            Set(nudRefRollout, tempConfig.RefRolloutStepCount);
-            Set(nudRefSpeed, tempConfig.RefSpeed);
-            Set(nudRefCurrent, tempConfig.RefCurrent);
-            Set(nudDelayAfterStop, tempConfig.DelayOnStop);
-            Set(nudMaxPos, tempConfig.MaxPosition);
+            Set(nudRefRollout, cfg.RefRolloutStepCount);
+            Set(nudRefSpeed, cfg.RefSpeed);
+            Set(nudRefCurrent, cfg.RefCurrent);
+            Set(nudDelayAfterStop, cfg.DelayOnStop);
+            Set(nudMaxPos, cfg.MaxPosition);
 
             if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.L6470)
             {
                 // The controller stores tenths of a percent, e.g. a stored 250 shows as 25.0, and
                 // 996 shows as the 99.6 maximum.
-                Set(nudAccCurrent, tempConfig.AccelerationCurrent/10M);
-                Set(nudDecCurrent, tempConfig.DecelerationCurrent/10M);
-                Set(nudHoldCurrent, tempConfig.HoldCurrent/10M);
-                Set(nudRefCurrent, tempConfig.RefCurrent/10M);
-                Set(nudRunCurrent, tempConfig.RunCurrent/10M);
+                Set(nudAccCurrent, cfg.AccelerationCurrent/10M);
+                Set(nudDecCurrent, cfg.DecelerationCurrent/10M);
+                Set(nudHoldCurrent, cfg.HoldCurrent/10M);
+                Set(nudRefCurrent, cfg.RefCurrent/10M);
+                Set(nudRunCurrent, cfg.RunCurrent/10M);
             }
 
             //SwicthSource = bit3(A) bit2(B) bit1(C)
-            cbA.Checked = (tempConfig.SwitchSource & LimitSwicthSource.A) != LimitSwicthSource.None;
-            cbB.Checked = (tempConfig.SwitchSource & LimitSwicthSource.B) != LimitSwicthSource.None;
-            cbC.Checked = (tempConfig.SwitchSource & LimitSwicthSource.C) != LimitSwicthSource.None;
+            cbA.Checked = (cfg.SwitchSource & LimitSwicthSource.A) != LimitSwicthSource.None;
+            cbB.Checked = (cfg.SwitchSource & LimitSwicthSource.B) != LimitSwicthSource.None;
+            cbC.Checked = (cfg.SwitchSource & LimitSwicthSource.C) != LimitSwicthSource.None;
 
             //if 0 = Normally Open, if 1 - Normally Closed
             // Normally Open - сигнал на высоком уровне, при замыкании (аварии) - сигнал будет объявлен после заданной фильтрации 
             // напр, на проводе A - если сигнал в обрыве, датчик T1 не замкнут, то FALSE
             // напр, на проводе B - если сигнал в обрыве, датчик T2 не замкнут, то FALSE
-            cmbAValue.SelectedIndex = tempConfig.ATrigger ? 1 : 0;
-            cmbBValue.SelectedIndex = tempConfig.BTrigger ? 1 : 0;
-            cmbCValue.SelectedIndex = tempConfig.CTrigger ? 1 : 0;
+            cmbAValue.SelectedIndex = cfg.ATrigger ? 1 : 0;
+            cmbBValue.SelectedIndex = cfg.BTrigger ? 1 : 0;
+            cmbCValue.SelectedIndex = cfg.CTrigger ? 1 : 0;
 
             // pwm freq between 1 to 31
-            if (tempConfig.PwmFreq < PwmId.N4us) { tempConfig.PwmFreq = PwmId.N4us; }
-            else if (tempConfig.PwmFreq > PwmId.N124us) { tempConfig.PwmFreq = PwmId.N124us; }
+            if (cfg.PwmFreq < PwmId.N4us) { cfg.PwmFreq = PwmId.N4us; }
+            else if (cfg.PwmFreq > PwmId.N124us) { cfg.PwmFreq = PwmId.N124us; }
 
             // After the clamp the offset is 0..30, one per cmbPwmFreq item, e.g. N4us → 0 ("4 μS")
             // and N124us → 30 ("124 μS"). Saving writes index + 1, so both directions agree only
             // while N4us equals 1.
-            cmbPwmFreq.SelectedIndex = (byte)(tempConfig.PwmFreq - PwmId.N4us);
+            cmbPwmFreq.SelectedIndex = (byte)(cfg.PwmFreq - PwmId.N4us);
 
             // The enum value is used as the index into "None", "A", "B", "C", so ReferenceSwitch
             // must keep that order starting at 0. Setting cmbRef1 also re-evaluates whether
             // cmbRef2 is enabled.
-            cmbRef1.SelectedIndex = (int)tempConfig.ReferenceSwitch1;
-            cmbRef2.SelectedIndex = (int)tempConfig.ReferenceSwitch2;
+            cmbRef1.SelectedIndex = (int)cfg.ReferenceSwitch1;
+            cmbRef2.SelectedIndex = (int)cfg.ReferenceSwitch2;
 
         }
         /// <summary>
@@ -624,70 +624,70 @@ namespace Rentator.Stepper.UI
 
             try
             {
-                AxisConfig tempConfig = Axis.Config;
+                AxisConfig cfg = Axis.Config;
 
-                tempConfig.AxisName = tbName.Text;
+                cfg.AxisName = tbName.Text;
 
                 switch (cmbMicrostep.SelectedIndex)
                 {
-                    case 0: tempConfig.StepDivisor = StepDivisor.FULL; break;
-                    case 1: tempConfig.StepDivisor = StepDivisor.Half; break;
-                    case 2: tempConfig.StepDivisor = StepDivisor.Quarter; break;
-                    case 3: tempConfig.StepDivisor = StepDivisor.Eighth; break;
-                    case 4: tempConfig.StepDivisor = StepDivisor.Sixteenth; break;
-                    default: tempConfig.StepDivisor = StepDivisor.FULL; break;
+                    case 0: cfg.StepDivisor = StepDivisor.FULL; break;
+                    case 1: cfg.StepDivisor = StepDivisor.Half; break;
+                    case 2: cfg.StepDivisor = StepDivisor.Quarter; break;
+                    case 3: cfg.StepDivisor = StepDivisor.Eighth; break;
+                    case 4: cfg.StepDivisor = StepDivisor.Sixteenth; break;
+                    default: cfg.StepDivisor = StepDivisor.FULL; break;
                 }
                 // The decimal-to-integer casts drop any fraction. The designer ranges keep every
                 // value within UInt16/UInt32, except the L6470 currents, which are scaled below.
-                tempConfig.MaxPosition = (UInt32)nudMaxPos.Value;
+                cfg.MaxPosition = (UInt32)nudMaxPos.Value;
 
-                tempConfig.IsDirectionInverted = cbIsInverted.Checked;
-                tempConfig.IsDcMotor = ((cmbMotorType.SelectedIndex == 0));
-                tempConfig.Acceleration = (UInt16)nudAcc.Value;
-                tempConfig.AccelerationCurrent = (UInt16)(nudAccCurrent.Value);
-                tempConfig.Deceleration = (UInt16)nudDec.Value;
-                tempConfig.DecelerationCurrent = (UInt16)nudDecCurrent.Value;
-                tempConfig.HoldCurrent = (UInt16)nudHoldCurrent.Value;
-                tempConfig.RunCurrent = (UInt16)nudRunCurrent.Value;
-                tempConfig.Speed = (UInt16)nudSpeed.Value;
-                tempConfig.MinSpeed = (UInt16)nudMinSpeed.Value;
-                tempConfig.RefRolloutStepCount = (UInt32)nudRefRollout.Value;
-                tempConfig.RefSpeed = (UInt16)nudRefSpeed.Value;
-                tempConfig.RefCurrent = (UInt16)(nudRefCurrent.Value);
-                tempConfig.DelayOnStop = (UInt16)nudDelayAfterStop.Value;
+                cfg.IsDirectionInverted = cbIsInverted.Checked;
+                cfg.IsDcMotor = ((cmbMotorType.SelectedIndex == 0));
+                cfg.Acceleration = (UInt16)nudAcc.Value;
+                cfg.AccelerationCurrent = (UInt16)(nudAccCurrent.Value);
+                cfg.Deceleration = (UInt16)nudDec.Value;
+                cfg.DecelerationCurrent = (UInt16)nudDecCurrent.Value;
+                cfg.HoldCurrent = (UInt16)nudHoldCurrent.Value;
+                cfg.RunCurrent = (UInt16)nudRunCurrent.Value;
+                cfg.Speed = (UInt16)nudSpeed.Value;
+                cfg.MinSpeed = (UInt16)nudMinSpeed.Value;
+                cfg.RefRolloutStepCount = (UInt32)nudRefRollout.Value;
+                cfg.RefSpeed = (UInt16)nudRefSpeed.Value;
+                cfg.RefCurrent = (UInt16)(nudRefCurrent.Value);
+                cfg.DelayOnStop = (UInt16)nudDelayAfterStop.Value;
 
                 if (((MotorBoardRentator)Axis.MotorBoard).IcType == IcDriverType.L6470)
                 {
                     // Overwrites the unscaled casts above: 25.0 % × 10 = 250 tenths, and 99.6
                     // gives 996. The cast truncates, so 25.05 would be stored as 250.
-                    tempConfig.AccelerationCurrent = (UInt16)(nudAccCurrent.Value * 10);
-                    tempConfig.DecelerationCurrent = (UInt16)(nudDecCurrent.Value * 10);
-                    tempConfig.HoldCurrent = (UInt16)(nudHoldCurrent.Value * 10);
-                    tempConfig.RefCurrent = (UInt16)(nudRefCurrent.Value * 10);
-                    tempConfig.RunCurrent = (UInt16)(nudRunCurrent.Value * 10);
+                    cfg.AccelerationCurrent = (UInt16)(nudAccCurrent.Value * 10);
+                    cfg.DecelerationCurrent = (UInt16)(nudDecCurrent.Value * 10);
+                    cfg.HoldCurrent = (UInt16)(nudHoldCurrent.Value * 10);
+                    cfg.RefCurrent = (UInt16)(nudRefCurrent.Value * 10);
+                    cfg.RunCurrent = (UInt16)(nudRunCurrent.Value * 10);
                 }
 
                 // Each flag is set or cleared on its own, so bits of SwitchSource other than A, B
                 // and C keep their value.
-                if (cbA.Checked) tempConfig.SwitchSource |= LimitSwicthSource.A;
-                else tempConfig.SwitchSource &= ~LimitSwicthSource.A;
+                if (cbA.Checked) cfg.SwitchSource |= LimitSwicthSource.A;
+                else cfg.SwitchSource &= ~LimitSwicthSource.A;
 
-                if (cbB.Checked) tempConfig.SwitchSource |= LimitSwicthSource.B;
-                else tempConfig.SwitchSource &= ~LimitSwicthSource.B;
+                if (cbB.Checked) cfg.SwitchSource |= LimitSwicthSource.B;
+                else cfg.SwitchSource &= ~LimitSwicthSource.B;
 
-                if (cbC.Checked) tempConfig.SwitchSource |= LimitSwicthSource.C;
-                else tempConfig.SwitchSource &= ~LimitSwicthSource.C;
+                if (cbC.Checked) cfg.SwitchSource |= LimitSwicthSource.C;
+                else cfg.SwitchSource &= ~LimitSwicthSource.C;
 
                 // Index 1 is "Normal Closed", stored as true; index 0, "Normal Open", is false.
-                tempConfig.ATrigger = cmbAValue.SelectedIndex == 1;
-                tempConfig.BTrigger = cmbBValue.SelectedIndex == 1;
-                tempConfig.CTrigger = cmbCValue.SelectedIndex == 1;
+                cfg.ATrigger = cmbAValue.SelectedIndex == 1;
+                cfg.BTrigger = cmbBValue.SelectedIndex == 1;
+                cfg.CTrigger = cmbCValue.SelectedIndex == 1;
 
                 // Inverse of the binding above: index 0 ("4 μS") becomes PwmId 1.
-                tempConfig.PwmFreq = (PwmId)(byte)(cmbPwmFreq.SelectedIndex + 1);
+                cfg.PwmFreq = (PwmId)(byte)(cmbPwmFreq.SelectedIndex + 1);
 
-                tempConfig.ReferenceSwitch1 = (ReferenceSwitch)cmbRef1.SelectedIndex;
-                tempConfig.ReferenceSwitch2 = (ReferenceSwitch)cmbRef2.SelectedIndex;
+                cfg.ReferenceSwitch1 = (ReferenceSwitch)cmbRef1.SelectedIndex;
+                cfg.ReferenceSwitch2 = (ReferenceSwitch)cmbRef2.SelectedIndex;
 
 
                 //send to controller
