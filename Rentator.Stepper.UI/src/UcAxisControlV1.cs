@@ -456,7 +456,7 @@ namespace Rentator.Stepper.UI
             // After the clamp the offset is 0..30, one per cmbPwmFreq item, e.g. N4us → 0 ("4 μS")
             // and N124us → 30 ("124 μS"). Saving writes index + 1, so both directions agree only
             // while N4us equals 1.
-            cmbPwmFreq.SelectedIndex = (byte)(cfg.PwmFreq - PwmId.N4us);
+            cmbPwmFreq.SelectedIndex = cfg.PwmFreq - PwmId.N4us;
 
             // The enum value is used as the index into "None", "A", "B", "C", so ReferenceSwitch
             // must keep that order starting at 0. Setting cmbRef1 also re-evaluates whether
@@ -642,7 +642,7 @@ namespace Rentator.Stepper.UI
                 cfg.MaxPosition = (UInt32)nudMaxPos.Value;
 
                 cfg.IsDirectionInverted = cbIsInverted.Checked;
-                cfg.IsDcMotor = ((cmbMotorType.SelectedIndex == 0));
+                cfg.IsDcMotor = cmbMotorType.SelectedIndex == 0;
                 cfg.Acceleration = (UInt16)nudAcc.Value;
                 cfg.AccelerationCurrent = (UInt16)(nudAccCurrent.Value);
                 cfg.Deceleration = (UInt16)nudDec.Value;
@@ -684,7 +684,7 @@ namespace Rentator.Stepper.UI
                 cfg.CTrigger = cmbCValue.SelectedIndex == 1;
 
                 // Inverse of the binding above: index 0 ("4 μS") becomes PwmId 1.
-                cfg.PwmFreq = (PwmId)(byte)(cmbPwmFreq.SelectedIndex + 1);
+                cfg.PwmFreq = (PwmId)(cmbPwmFreq.SelectedIndex + 1);
 
                 cfg.ReferenceSwitch1 = (ReferenceSwitch)cmbRef1.SelectedIndex;
                 cfg.ReferenceSwitch2 = (ReferenceSwitch)cmbRef2.SelectedIndex;

@@ -482,7 +482,7 @@ namespace Rentator.Stepper.UI
                 // config.
                 if (cfg.DcPower > 100)
                     cfg.DcPower = 100;
-                trackDcPower.Value = (int)cfg.DcPower;
+                trackDcPower.Value = cfg.DcPower;
 
             }
             finally
@@ -776,7 +776,7 @@ namespace Rentator.Stepper.UI
             cfg.BRightTrigger = cmbBValue.SelectedIndex == 1;
             cfg.CHomeTrigger = cmbCValue.SelectedIndex == 1;
 
-            cfg.PwmFreq = (PwmId)(byte)cmbPwmFreq.SelectedIndex;
+            cfg.PwmFreq = (PwmId)cmbPwmFreq.SelectedIndex;
 
             cfg.ReferenceSwitch1 = (ReferenceSwitch)cmbRef1.SelectedIndex;
             cfg.ReferenceSwitch2 = (ReferenceSwitch)cmbRef2.SelectedIndex;
