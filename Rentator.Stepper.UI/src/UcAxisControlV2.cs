@@ -469,7 +469,7 @@ namespace Rentator.Stepper.UI
                 // outside the item range throws. The clamped value is also written back into the
                 // config.
                 if ((int)cfg.PwmFreq < 0) cfg.PwmFreq = 0;
-                else if ((int)cfg.PwmFreq > 3) cfg.PwmFreq = (PwmId)3;
+                else if ((int)cfg.PwmFreq > 3) cfg.PwmFreq = PwmId.PwmId_87_8_kHz;
                 cmbPwmFreq.SelectedIndex = (int)cfg.PwmFreq;
 
                 cmbRef1.SelectedIndex = (int)cfg.ReferenceSwitch1;
