@@ -786,7 +786,7 @@ namespace Rentator.Stepper.UI
             Axis.SetConfig();
         }
 
-        private void btnReset_Click(object sender, EventArgs e)
+        private void btnFindHomePos_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1441,7 +1441,7 @@ namespace Rentator.Stepper.UI
             btnFindHomePos.Text = "Home";
             toolTipRefSearch.SetToolTip(btnFindHomePos, "Выполнить поиск нулевой позиции.");
             btnFindHomePos.UseVisualStyleBackColor = true;
-            btnFindHomePos.Click += btnReset_Click;
+            btnFindHomePos.Click += btnFindHomePos_Click;
             // 
             // lbPosSteps
             // 
