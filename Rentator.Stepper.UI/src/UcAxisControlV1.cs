@@ -481,13 +481,13 @@ namespace Rentator.Stepper.UI
         {
             // Run, acceleration, reference search, micro-stepping and max position apply only to a
             // stepper, so they are enabled only when the type is not DC (index 0).
-            StEnabledCtrls(cmbMotorType.SelectedIndex != 0);
+            SetStepperControlsEnabled(cmbMotorType.SelectedIndex != 0);
         }
 
         /// <summary>
         /// Only the Enabled state changes; values in disabled controls are still written on save.
         /// </summary>
-        void StEnabledCtrls(bool enabled)
+        void SetStepperControlsEnabled(bool enabled)
         {
             grpRun.Enabled = enabled;
             grpAcc.Enabled = enabled;
