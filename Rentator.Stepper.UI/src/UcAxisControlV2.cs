@@ -469,7 +469,7 @@ namespace Rentator.Stepper.UI
                 // outside the item range throws. The clamped value is also written back into the
                 // config.
                 if ((int)cfg.PwmFreq < 0) cfg.PwmFreq = 0;
-                else if ((int)cfg.PwmFreq > 3) cfg.PwmFreq = (PwmId)3;
+                else if ((int)cfg.PwmFreq > 3) cfg.PwmFreq = PwmId.PwmId_87_8_kHz;
                 cmbPwmFreq.SelectedIndex = (int)cfg.PwmFreq;
 
                 cmbRef1.SelectedIndex = (int)cfg.ReferenceSwitch1;
@@ -482,7 +482,7 @@ namespace Rentator.Stepper.UI
                 // config.
                 if (cfg.DcPower > 100)
                     cfg.DcPower = 100;
-                trackDcPower.Value = (int)cfg.DcPower;
+                trackDcPower.Value = cfg.DcPower;
 
             }
             finally
@@ -776,7 +776,7 @@ namespace Rentator.Stepper.UI
             cfg.BRightTrigger = cmbBValue.SelectedIndex == 1;
             cfg.CHomeTrigger = cmbCValue.SelectedIndex == 1;
 
-            cfg.PwmFreq = (PwmId)(byte)cmbPwmFreq.SelectedIndex;
+            cfg.PwmFreq = (PwmId)cmbPwmFreq.SelectedIndex;
 
             cfg.ReferenceSwitch1 = (ReferenceSwitch)cmbRef1.SelectedIndex;
             cfg.ReferenceSwitch2 = (ReferenceSwitch)cmbRef2.SelectedIndex;
@@ -786,7 +786,7 @@ namespace Rentator.Stepper.UI
             Axis.SetConfig();
         }
 
-        private void btnReset_Click(object sender, EventArgs e)
+        private void btnFindHomePos_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1441,7 +1441,7 @@ namespace Rentator.Stepper.UI
             btnFindHomePos.Text = "Home";
             toolTipRefSearch.SetToolTip(btnFindHomePos, "Выполнить поиск нулевой позиции.");
             btnFindHomePos.UseVisualStyleBackColor = true;
-            btnFindHomePos.Click += btnReset_Click;
+            btnFindHomePos.Click += btnFindHomePos_Click;
             // 
             // lbPosSteps
             // 
