@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Rentator.Stepper;
 
@@ -14,6 +16,7 @@ namespace Rentator.Tests
     public class BoardFixture : IDisposable
     {
         private static readonly Random Random = new Random(Guid.NewGuid().GetHashCode());
+        private static readonly HashSet<string> UsedNames = new HashSet<string>();
         private readonly Process _boards;
 
         public BoardFixture()
@@ -71,15 +74,19 @@ namespace Rentator.Tests
         }
 
         /// <summary>
-        /// A /dev/ttyACM1xx name that no port holds now.
+        /// A /dev/ttyACM1xx name that no port holds now and that this run has not handed out before:
+        /// the run's one board manager may still keep the board it found on an earlier port of that name.
         /// </summary>
         public static string FreePortName()
         {
-            while (true)
+            lock (UsedNames)
             {
-                var name = "/dev/ttyACM" + Random.Next(100, 200);
-                if (!File.Exists(name))
-                    return name;
+                while (true)
+                {
+                    var name = "/dev/ttyACM" + Random.Next(100, 200);
+                    if (!File.Exists(name) && UsedNames.Add(name))
+                        return name;
+                }
             }
         }
 
@@ -88,9 +95,14 @@ namespace Rentator.Tests
         /// </summary>
         public static void Stop(Process process)
         {
-            Process.Start("kill", "-TERM " + process.Id).WaitForExit();
+            kill(process.Id, SIGTERM);
             process.WaitForExit(5000);
         }
+
+        private const int SIGTERM = 15;
+
+        [DllImport("libc")]
+        private static extern int kill(int pid, int sig);
 
         public static void WaitFor(Func<bool> condition, int timeoutMs = 10000)
         {
