@@ -22,9 +22,7 @@ namespace Rentator.Tests
         public BoardFixture()
         {
             V2Port = FreePortName();
-            do
-                V1Port = FreePortName();
-            while (V1Port == V2Port);
+            V1Port = FreePortName();
 
             _boards = Process.Start(new ProcessStartInfo("bash", $"{Root}/stubs/run-boards.sh {V2Port} {V1Port}")
             {
